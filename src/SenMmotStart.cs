@@ -1,0 +1,82 @@
+using UnityEngine;
+
+using System.Xml.Linq;
+
+using UnityEngine.SceneManagement;
+
+public class SenMmotStart : MonoBehaviour {
+
+	public GUISkin 	gSkinGumb;
+
+	private string helpEngVsebina = "Thank you for your interest in our work!\nPlease have also a look at my site www.studio.example , where you get many screenshots and other useful info!\n\nTechnical help:\n\nPLAY - diamond shaped arrow - is the default button to press. It starts the animation, which typically involves also the animated camera.\n\nNEXT VIEWPOINT - a curved arrow between two points - moves us to the next scene viewpoint.\n\nNEXT SCENE - play with a line next to it - loads the next chapter of the project.\n\nHELP - question mark letter - shows the help text. You can scroll the text if needed. \n\nHELP CLOSE - help buton with cross - hides the help text.\n\nINFO - legend hide/show buton \"i\" - hides or shows the annotation text.\n\nHOME - house button - brings you to the front screen of the project.";
+
+	private string helpChnVsebina = "感谢您对我们的工作感兴趣！看看我的网站 www.studio.example 您可以在其中获得许多截图和其他有用信息！\n\n技术帮助：\n\n 玩  - 菱形箭头 - 是按下的默认按钮。它开始动画，通常还包括动画相机。\n\n下一个 - 在旁边放一行 - 加载项目的下一个章节。\n\n帮助 - 问号字母 - 显示帮助文本。如果需要，您可以滚动文字。\n\n帮助关闭 - 帮助交叉隐藏帮助文本。\n\n信息  - 图例隐藏/显示按钮 \"i\" - 隐藏或显示注释文本。\n\n家  - 房屋按钮 - 将您带到项目的前面屏幕。";
+
+	private string helpVsebina = "Thank you for your interest in our work!\nPlease have also a look at my site www.studio.example , where you get many screenshots and other useful info!\n\nTechnical help:\n\nPLAY - diamond shaped arrow - is the default button to press. It starts the animation, which typically involves also the animated camera.\n\nNEXT VIEWPOINT - a curved arrow between two points - moves us to the next scene viewpoint.\n\nNEXT SCENE - play with a line next to it - loads the next chapter of the project.\n\nHELP - question mark letter - shows the help text. You can scroll the text if needed. \n\nHELP CLOSE - help buton with cross - hides the help text.\n\nINFO - legend hide/show buton \"i\" - hides or shows the annotation text.\n\nHOME - house button - brings you to the front screen of the project.";
+
+	// Use this for initialization
+	void Start () {
+
+		//Scena is start vstart file
+		globalne.semVstartFile = true;
+		if (globalne.projektJaldarioBundle)
+		{
+			globalne.ZgornjiLevelIme = "JaldarioBundleStart";
+		}
+		else
+		{
+			globalne.ZgornjiLevelIme = "SenMmotStart";
+		}
+
+
+		if (!globalne.platformIpad)
+		{
+			helpVsebina = helpVsebina + "\n\nQUIT - diagonal cross button - immediately quits the project.";
+		}
+		//help text global variable set for other scenes as well
+		globalne.helpVsebTren = helpVsebina;
+
+		//nasledni nivo je ear X
+		globalne.naslednjaScenaIme = "earX";
+
+		helpVsebina = helpEngVsebina;
+		if (globalne.anglescina)
+		{
+			helpVsebina = helpEngVsebina;
+		}
+		else if (globalne.kitajscina)
+		{
+			helpVsebina = helpChnVsebina;
+		}
+
+		//help text global variable set for other scenes as well
+		globalne.helpVsebTren = helpVsebina;
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnGUI()
+	{
+	}
+
+
+	public void gumbsenseOrgansStartUkaz ()
+	{
+		globalne.ZgornjiLevelIme = "SenMmotStart";
+		UnityEngine.SceneManagement.SceneManager.LoadScene("senseOrgansStart");
+		
+	}
+
+	public void gumbMmotorStartUkaz ()
+	{
+		globalne.ZgornjiLevelIme = "SenMmotStart";
+		UnityEngine.SceneManagement.SceneManager.LoadScene("MmotorStart");
+		
+	}
+	
+
+}

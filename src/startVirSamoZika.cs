@@ -1,0 +1,122 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+
+public class startVirSamoZika : MonoBehaviour {
+
+	public GUISkin gSkinGumb;
+
+	string helpEngVsebina = "Thank you for your interest in our work!\n" +
+		"Please have also a look at my site www.molecule-studio.example , where you get many screenshots and other useful info!\n\nTechnical help:\n\n" +
+		"PLAY - diamond shaped arrow - is the default button to press. It starts the animation, which typically involves also the animated camera.\n\n" +
+		"NEXT VIEWPOINT - a curved arrow between two points - moves us to the next scene viewpoint.\n\n" +
+		"NEXT SCENE - play with a line next to it - loads the next chapter of the project.\n\n" +
+		"HELP - question mark letter - shows the help text. You can scroll the text if needed. \n\n" +
+		"HELP CLOSE - help buton with cross - hides the help text.\n\n" +
+		"INFO - legend hide/show buton \"i\" - hides or shows the annotation text.\n\n" +
+		"HOME - house button - brings you to the front screen of the project.";
+
+	string helpChnVsebina = "感谢您对我们的工作感兴趣！看看我的网站 www.molecule-studio.example 您可以在其中获得许多截图和其他有用信息！" +
+		"\n\n技术帮助：\n\n 玩  - 菱形箭头 - 是按下的默认按钮。它开始动画，通常还包括动画相机。\n\n下一个 - 在旁边放一行 - 加载项目的下一个章节。" +
+		"\n\n帮助 - 问号字母 - 显示帮助文本。如果需要，您可以滚动文字。\n\n帮助关闭 - 帮助交叉隐藏帮助文本。\n\n信息 " +
+		" - 图例隐藏/显示按钮 \"i\" - 隐藏或显示注释文本。\n\n家  - 房屋按钮 - 将您带到项目的前面屏幕。";
+
+
+	string helpVsebina = "Thank you for your interest in our work! Have a look at my site www.molecule-studio.example , where you get many screenshots and other useful info!\n\nTechnical help:\n\n" +
+		"PLAY - diamond shaped arrow - is the default button to press. It starts the animation, which typically involves also the animated camera.\n\n" +
+		"CENTER SELECT - diagonal arrow buton - displays three white spherical clouds, where you can choose the new center of rotation and zoom. So tap on a cloud to set center there.\n\n" +
+		"HELP - question mark letter - shows the help text. You can scroll the text if needed. \n\n"+
+		"HELP CLOSE - help buton with cross - hides the help text.\n\n" +
+		"INFO - legend hide/show buton \"i\" - hides or shows the annotation text.\n\n" +
+		"HOME - house button - brings you to the front screen of the project.";
+
+	// Use this for initialization
+	void Start() {
+
+		helpVsebina = helpEngVsebina;
+		if (globalne.anglescina) {
+			helpVsebina = helpEngVsebina; 
+		} else if (globalne.kitajscina) {
+			helpVsebina = helpChnVsebina;
+		}
+
+		globalne.semVstartFile = true;
+		globalne.ZgornjiLevelIme = "startVirSamoZika";
+		globalne.helpVsebTren = helpVsebina;
+		globalne.naslednjaScenaIme = "startVirSamoZika";
+		globalne.currentStartingItemMonitorString = "v startVirSamoZika";
+
+		helpVsebina = helpEngVsebina;
+		if (globalne.anglescina) {
+			helpVsebina = helpEngVsebina; 
+		} else if (globalne.kitajscina) {
+			helpVsebina = helpChnVsebina;
+		}
+
+		globalne.helpVsebTren = helpVsebina;
+
+	}
+
+	// Update is called once per frame
+	void Update() {
+
+	}
+
+	void OnGUI() {
+
+		GUI.skin = gSkinGumb;
+
+		if (!globalne.kazemHelp) {
+
+		}
+
+
+	}
+
+
+	public void gumbZikaIUkaz() {
+		globalne.semVstartFile = false;
+		SceneManager.LoadScene("ZikaI");
+	}
+
+	public void gumbEbolaIUkaz() {
+		globalne.semVstartFile = false;
+		SceneManager.LoadScene("EbolaI");
+	}
+	public void gumbHivIUkaz() {
+		globalne.semVstartFile = false;
+		SceneManager.LoadScene("HIVI");
+	}
+	public void gumbInfluenzaIUkaz() {
+		globalne.semVstartFile = false;
+		SceneManager.LoadScene("InfluenzaI");
+	}
+	public void gumbMorbIUkaz() {
+		globalne.semVstartFile = false;
+		SceneManager.LoadScene("StealthMorbilivirus");
+	}
+
+	public void gumbMorbIVUkaz() {
+		globalne.semVstartFile = false;
+		SceneManager.LoadScene("StealthMorbGame");
+	}
+
+	public void gumbMorbIIUkaz() {
+		globalne.semVstartFile = false;
+		SceneManager.LoadScene("MorbilivirusI");
+	}
+
+	public void gumbMorbIIIUkaz() {
+		globalne.semVstartFile = false;
+		SceneManager.LoadScene("morbilivirusRepl");
+	}
+	public void gumbAdenoUkaz() {
+		globalne.semVstartFile = false;
+		SceneManager.LoadScene("AdenovirusI");
+	}
+	public void gumbBactfUkaz() {
+		globalne.semVstartFile = false;
+		SceneManager.LoadScene("BacteriophageI");
+	}
+
+}
