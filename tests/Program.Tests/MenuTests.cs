@@ -1,0 +1,51 @@
+using Xunit;
+
+/// <summary>The start menus: what Start publishes and the scene each handler loads.</summary>
+public class MenuTests
+{
+	[Theory]
+	[InlineData("startVirusi", "startVirusi", "HIVI")]
+	[InlineData("startVirSamoAdenovirus", "startVirSamoAdenovirus", "startVirSamoAdenovirus")]
+	[InlineData("startVirSamoBacteriophage", "startVirSamoBacteriophage", "startVirSamoBacteriophage")]
+	[InlineData("startVirSamoEbola", "startVirSamoEbola", "startVirSamoEbola")]
+	[InlineData("startVirSamoHIV", "startVirSamoHIV", "startVirSamoHIV")]
+	[InlineData("startVirSamoInfluenza", "startVirSamoInfluenza", "startVirSamoInfluenza")]
+	[InlineData("startVirSamoMorbilivirus", "startVirSamoMorbilivirus", "startVirSamoMorbilivirus")]
+	[InlineData("startVirSamoMorbilivirusRepl", "startVirSamoMorbilivirusRepl", "startVirSamoMorbilivirusRepl")]
+	[InlineData("startVirSamoStealthMorbGame", "startVirSamoStealthMorbGame", "startVirSamoStealthMorbGame")]
+	[InlineData("startVirSamoStealthMorbilivirus", "startVirSamoStealthMorbilivirus", "startVirSamoStealthMorbilivirus")]
+	[InlineData("startVirSamoZika", "startVirSamoZika", "startVirSamoZika")]
+	public void VirusMenuPublishesItselfAndLoadsTheVirus(string meni, string zgornji, string naslednja)
+	{
+		Igra.Brez(meni);
+		Assert.Equal(zgornji, globalne.ZgornjiLevelIme);
+		Assert.Equal(naslednja, globalne.naslednjaScenaIme);
+		Assert.StartsWith("v " + meni, globalne.currentStartingItemMonitorString);
+		Assert.Contains("Scene loaded: HIVI", Igra.Brez(meni, "call", "gumbHivIUkaz"));
+		Assert.Contains("Scene loaded: StealthMorbGame", Igra.Brez(meni, "call", "gumbMorbIVUkaz"));
+	}
+
+	[Theory]
+	[InlineData("startOko", "gumbeyestr1Ukaz", "eyestr1", "startOko", "eyestr1", false)]
+	[InlineData("startResp", "gumbglycolysisUkaz", "glycolysis", "StartRspFts", "acMain", false)]
+	[InlineData("startRspFts", "gumbstartFotosUkaz", "startFotos", "StartRspFts", "acMain", true)]
+	[InlineData("startFotos", "gumbCalvCyPhasesUkaz", "CalvCyPhases", "StartRspFts", "PlantLeafStructure", false)]
+	[InlineData("startCellTour", "gumbplantCellIIUkaz", "plantCellII", "startCellTour", "animCellII", false)]
+	[InlineData("startUhoX", "gumbuhoFFTUkaz", "uhoFFT", "startUhoX", "earX", false)]
+	[InlineData("senseOrgansStart", "gumbtasteSmellStartUkaz", "tasteSmellStart", "senseOrgansStart", "earX", true)]
+	[InlineData("tasteSmellStart", "gumbtasteBudUkaz", "tasteBud", "tasteSmellStart", "glavaPrerezNosVotl", false)]
+	[InlineData("mechanoreceptorsStart", "gumbSkinPaciniUkaz", "SkinPacini", "mechanoreceptorsStart", "SkinStructure", false)]
+	[InlineData("MmotorStart", "gumbkinesinUkaz", "kinesin", "MmotorStart", "muscleSarcIV", false)]
+	[InlineData("SenMmotStart", "gumbMmotorStartUkaz", "MmotorStart", "SenMmotStart", "earX", true)]
+	public void MenuPublishesAndItsHandlerLoads(string meni, string gumb, string scena, string zgornji, string naslednja, bool vStartFile)
+	{
+		Igra.Brez(meni);
+		Assert.Equal(zgornji, globalne.ZgornjiLevelIme);
+		Assert.Equal(naslednja, globalne.naslednjaScenaIme);
+		Assert.True(globalne.semVstartFile);
+		var izpis = Igra.Brez(meni, "call", gumb);
+		Assert.Contains("Scene loaded: " + scena, izpis);
+		Assert.Contains("== scene: " + scena, izpis);
+		Assert.Equal(vStartFile, globalne.semVstartFile);
+	}
+}
