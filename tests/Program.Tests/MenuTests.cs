@@ -49,3 +49,38 @@ public class MenuTests
 		Assert.Equal(vStartFile, globalne.semVstartFile);
 	}
 }
+
+/// <summary>The start itself: the language switch, the empty scripts and what it refuses.</summary>
+public class StartTests
+{
+	[Fact]
+	public void ChineseMenuPublishesChineseHelp()
+	{
+		Igra.Brez("startOko", "set", "kitajscina", "true", "set", "anglescina", "false");
+		Assert.StartsWith("感谢", globalne.helpVsebTren);
+		Igra.Brez("startVirusi", "set", "kitajscina", "true", "set", "anglescina", "false");
+		Assert.DoesNotContain("Thank", globalne.helpVsebTren);
+	}
+
+	[Fact]
+	public void TouchesAndScrollviewChangeNothing()
+	{
+		var izpis = Igra.Brez("Touches,scrollview1", "wait", "3");
+		Assert.Equal("", globalne.helpVsebTren);
+		Assert.Contains("kam0Mov: position (0.00, 0.00, 0.00) rotation (0.00, 0.00, 0.00) fieldOfView 60", izpis);
+		Assert.Contains("frames: 180,", izpis);
+	}
+
+	[Theory]
+	[InlineData("startOk", "call", "gumbeyestr1Ukaz")]
+	[InlineData("startOko", "call", "gumbNiUkaz")]
+	[InlineData("startOko", "jump", "2")]
+	[InlineData("startOko", "set", "niPolja", "1")]
+	[InlineData("startOko", "wait", "dolgo")]
+	public void WrongNameIsToldInOneLine(params string[] args)
+	{
+		var (rc, izpis) = Igra.Zazeni(args);
+		Assert.Equal(2, rc);
+		Assert.Single(izpis.Trim().Split('\n'));
+	}
+}
