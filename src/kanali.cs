@@ -181,7 +181,7 @@ public class kanali : MonoBehaviour {
 			}
 		}
 		
-		if(actCamPotuje == false) {                                                           // če se ne premika kamera
+		if(globalne.actCamPotuje == false) {                                                  // če se ne premika kamera
 			if(GUI.Button(new Rect(Screen.width - globalne.gumbPlayXfaktor * (globalne.stranicaGumba + globalne.robobGumbu), globalne.robNadGumbom, globalne.stranicaGumba , globalne.stranicaGumba), gumbPlay)) {
 				GameObject.Find("uhoPolkrKanSaccUtr").GetComponent<Renderer>().material = kanaliLuknjMat;
 				switch(actCamNo) {

@@ -317,7 +317,7 @@ public class zaigrajMain : MonoBehaviour
 			
 			//Kamere gumb Play
 	
-			if (!actCamPotuje && GUI.Button(new Rect(Screen.width - globalne.gumbPlayXfaktor * (globalne.stranicaGumba + globalne.robobGumbu), globalne.robNadGumbom, globalne.stranicaGumba, globalne.stranicaGumba), gumbPlay))
+			if (!globalne.actCamPotuje && GUI.Button(new Rect(Screen.width - globalne.gumbPlayXfaktor * (globalne.stranicaGumba + globalne.robobGumbu), globalne.robNadGumbom, globalne.stranicaGumba, globalne.stranicaGumba), gumbPlay))
 			{
 					// Each case stores the next centre, flies from the current pose to the next
 					// one and advances actCamNo. Case 2 adds two, so the index reads 4 afterwards,
