@@ -371,6 +371,7 @@ public class calvinCycleMain : MonoBehaviour
             {
                 globalne.centerTrenutni = ctrObj[globalne.TrenKamStev];
                 encimKorenIme = EncimIme[globalne.TrenKamStev];
+                if (actCamNo > kmrNo) actCamNo = kmrNo;
                 encimKorenImePrej = EncimIme[actCamNo];
 
                 StartCoroutine(Transition(kmrObj[actCamNo], kmrObj[globalne.TrenKamStev]));
