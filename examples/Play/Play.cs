@@ -269,6 +269,7 @@ public static class Play
 		if (!ReferenceEquals(k, null))
 			o.WriteLine($"kam0Mov: position {k.transform.position} rotation {k.transform.rotation.eulerAngles} fieldOfView {k.GetComponent<Camera>()?.fieldOfView.ToString("0.##", ci) ?? "-"}");
 		o.WriteLine($"globalne: ZgornjiLevelIme {globalne.ZgornjiLevelIme}, naslednjaScenaIme {globalne.naslednjaScenaIme}, semVstartFile {globalne.semVstartFile}, centerTrenutni {(globalne.centerTrenutni ? globalne.centerTrenutni.name : "-")}, actCamPotuje {globalne.actCamPotuje}, kazemHelp {globalne.kazemHelp}");
+		o.WriteLine($"pinchzoomDist: {globalne.pinchzoomDist.ToString("0.##", ci)}");
 		foreach (var d in GUI.LastDrawn) o.WriteLine(d.ToString().Replace("\n", "\\n"));
 		var h = globalne.helpVsebTren ?? "";
 		o.WriteLine("helpVsebTren: " + (h.Length > 70 ? h.Substring(0, 70) + "..." : h).Replace("\n", " "));
