@@ -34,7 +34,7 @@ public class animSliderKamPlay0 : MonoBehaviour {
 
 		globalne.animKamVuporabi = true;
 
-		premikajociObjekt = globalne.aslObjektO;
+		premikajociObjekt = GameObject.Find(globalne.aslObjektIme);
 
 		animacija0 = premikajociObjekt.GetComponent<Animation> ()[globalne.aslAnim0ime];
 		if (animacija0 == null) {

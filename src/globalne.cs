@@ -62,7 +62,6 @@ public static class globalne {
 	// animacija scene
 	public static string aslObjektIme = "objektAnim0";
 	public static string aslAnim0ime = "Take 001";
-	public static GameObject aslObjektO = null;
 	public static bool animKamVuporabi = false;
 	public static bool animBrezAnimKamVuporabi = false;
 

@@ -54,13 +54,20 @@ namespace UnityEngine
 		/// <summary>The user moves the n-th slider drawn to value, in the next frame's OnGUI.</summary>
 		public static void QueueSlide(int n, float value, Vector2 guiPoint) { premik = (n, value); events.Enqueue(new Event { type = EventType.MouseDrag, mousePosition = guiPoint }); }
 
-		internal static void RunPasses(MonoBehaviour[] scripts)
+		/// <summary>The input events come in before the frame's Update, as the player takes them between frames.</summary>
+		internal static void RunEvents(MonoBehaviour[] scripts)
 		{
 			while (events.Count > 0)
 			{
 				Pass(scripts, events.Dequeue());
 				premik = null;
 			}
+		}
+
+		/// <summary>The repaint pass, once at the end of the frame, after all other events.</summary>
+		internal static void RunPasses(MonoBehaviour[] scripts)
+		{
+			RunEvents(scripts);
 			risani = new List<Drawn>();
 			Pass(scripts, new Event { type = EventType.Repaint, mousePosition = Input.guiMouse });
 			LastDrawn = risani;

@@ -86,7 +86,7 @@ namespace UnityEngine
 			if (m != null) Call(mb, name, () => m.Invoke(mb, null));
 		}
 
-		/// <summary>One frame: Awake, Start, Update, coroutines, invokes, animations, then OnGUI.</summary>
+		/// <summary>One frame: Awake, Start, OnGUI's input events, Update, coroutines, invokes, animations, then OnGUI's repaint.</summary>
 		public static void RunFrame()
 		{
 			if (Ended) return;
@@ -97,6 +97,7 @@ namespace UnityEngine
 				if (!mb.awoken) { mb.awoken = true; Message(mb, "Awake"); }
 			foreach (var mb in zdaj)
 				if (!mb.started && mb.Live) { mb.started = true; Message(mb, "Start"); }
+			GUI.RunEvents(zdaj);
 			foreach (var mb in zdaj)
 				if (mb.started && mb.Live) Message(mb, "Update");
 			foreach (var mb in zdaj) mb.RunCoroutines();
