@@ -17,14 +17,23 @@ namespace UnityEngine
 		public delegate void PCMReaderCallback(float[] data);
 		public delegate void PCMSetPositionCallback(int position);
 
+		// A streamed clip has no samples: it is read through its callback as it plays.
 		internal float[] samples;
+		internal int dolzina;
 		internal PCMReaderCallback reader;
 		internal PCMSetPositionCallback setPosition;
 		public int frequency { get; private set; }
-		public int samplesCount => samples?.Length ?? 0;
 
-		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream, PCMReaderCallback pcmreadercallback, PCMSetPositionCallback pcmsetpositioncallback) =>
-			new AudioClip { name = name, frequency = frequency, samples = stream ? null : new float[lengthSamples], reader = pcmreadercallback, setPosition = pcmsetpositioncallback };
+		/// <summary>A clip of lengthSamples; one not streamed is filled through its callback at once.</summary>
+		public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream, PCMReaderCallback pcmreadercallback, PCMSetPositionCallback pcmsetpositioncallback)
+		{
+			var c = new AudioClip { name = name, frequency = frequency, dolzina = lengthSamples, reader = pcmreadercallback, setPosition = pcmsetpositioncallback };
+			if (!stream) { c.samples = new float[lengthSamples]; pcmreadercallback?.Invoke(c.samples); }
+			return c;
+		}
+
+		internal static AudioClip Polna(string name, float[] samples, int frequency) =>
+			new AudioClip { name = name, frequency = frequency, samples = samples, dolzina = samples.Length };
 
 		/// <summary>A clip of the mono mix of a WAV file.</summary>
 		public static AudioClip FromWav(string path, string name)
@@ -42,7 +51,16 @@ namespace UnityEngine
 					for (int c = 0; c < ch; c++) s += buf[i + c];
 					vsi.Add(s / ch);
 				}
-			return new AudioClip { name = name, frequency = sp.WaveFormat.SampleRate, samples = vsi.ToArray() };
+			return Polna(name, vsi.ToArray(), sp.WaveFormat.SampleRate);
+		}
+
+		/// <summary>The clip at a point between samples (linear), 0 outside it.</summary>
+		internal static float Med(Func<long, float> vzorec, double j)
+		{
+			if (j < 0) return 0;
+			long i = (long)j;
+			float f = (float)(j - i);
+			return vzorec(i) * (1 - f) + vzorec(i + 1) * f;
 		}
 	}
 
@@ -55,6 +73,7 @@ namespace UnityEngine
 	{
 		static readonly List<AudioSource> vsi = new List<AudioSource>();
 		AudioClip clipPolje;
+		// Clip samples played since Play.
 		double pozicija;
 		// What a streamed clip has handed out so far, from its callback.
 		readonly List<float> tok = new List<float>();
@@ -71,7 +90,6 @@ namespace UnityEngine
 			clipPolje.setPosition?.Invoke(0);
 			isPlaying = true;
 			if (!vsi.Contains(this)) vsi.Add(this);
-			Beri(0);
 		}
 
 		public void Stop() { isPlaying = false; }
@@ -85,42 +103,44 @@ namespace UnityEngine
 			}
 		}
 
+		// Plays on with game time; a clip not looped stops at its end.
 		void Advance(float dt)
 		{
 			pozicija += dt * clipPolje.frequency;
-			if (clipPolje.samples != null && pozicija >= clipPolje.samples.Length)
-			{
-				if (loop) pozicija %= clipPolje.samples.Length;
-				else { isPlaying = false; pozicija = 0; }
-			}
-			Beri((int)pozicija);
+			if (!loop && pozicija >= clipPolje.dolzina) { isPlaying = false; pozicija = 0; }
 		}
 
-		// A streamed clip is read ahead in blocks of 4096 samples through its callback.
-		void Beri(int do_)
+		// The j-th sample played since Play; a streamed clip is read in blocks of 4096 through its callback.
+		float Vzorec(long j)
 		{
-			if (clipPolje.samples != null || clipPolje.reader == null) return;
-			while (tok.Count < do_ + 8192)
+			var c = clipPolje;
+			if (c.samples != null)
+			{
+				if (c.samples.Length == 0) return 0;
+				if (loop) j %= c.samples.Length;
+				return j < c.samples.Length ? c.samples[j] : 0;
+			}
+			if (c.reader == null || (!loop && j >= c.dolzina)) return 0;
+			while (tok.Count <= j)
 			{
 				var blok = new float[4096];
-				clipPolje.reader(blok);
+				c.reader(blok);
 				tok.AddRange(blok);
 			}
+			return tok[(int)j];
 		}
 
-		/// <summary>The magnitude spectrum of the 2 × samples.Length samples that end at the play position,
-		/// under the window; zeros when nothing plays.</summary>
+		/// <summary>The magnitude spectrum of the 2 × samples.Length output samples (at
+		/// AudioSettings.outputSampleRate, as Unity's) that end at the play position, under the window;
+		/// zeros when nothing plays.</summary>
 		public void GetSpectrumData(float[] samples, int channel, FFTWindow window)
 		{
 			Array.Clear(samples, 0, samples.Length);
 			if (!isPlaying || clipPolje == null) return;
-			int n = samples.Length * 2, konec = (int)pozicija;
+			int n = samples.Length * 2;
+			double korak = (double)clipPolje.frequency / AudioSettings.outputSampleRate;
 			var x = new double[n];
-			for (int i = 0; i < n; i++)
-			{
-				int j = konec - n + i;
-				x[i] = j < 0 ? 0 : clipPolje.samples != null ? (j < clipPolje.samples.Length ? clipPolje.samples[j] : 0) : (j < tok.Count ? tok[j] : 0);
-			}
+			for (int i = 0; i < n; i++) x[i] = AudioClip.Med(Vzorec, pozicija - (n - 1 - i) * korak);
 			FftSharp.IWindow okno = window switch
 			{
 				FFTWindow.Hamming => new FftSharp.Windows.Hamming(),
@@ -135,30 +155,47 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>One microphone while the host gives a WAV file for it to hear; none otherwise.</summary>
+	/// <summary>One microphone while the host gives a WAV file for it to hear; none otherwise. It hears
+	/// the file from the moment recording starts, then silence.</summary>
 	public sealed class Microphone
 	{
 		static string datoteka;
-		static bool snema;
-		static int frekvenca;
+		static AudioClip slisi, posnetek;
+		static float zacetek;
+		static bool vKrogu;
 
-		public static string File { get => datoteka; set { datoteka = value; frekvenca = value == null ? 0 : AudioClip.FromWav(value, "").frequency; } }
+		public static string File { get => datoteka; set { datoteka = value; slisi = value == null ? null : AudioClip.FromWav(value, ""); } }
 
-		internal static void Reset() { datoteka = null; snema = false; frekvenca = 0; }
+		internal static void Reset() { datoteka = null; slisi = posnetek = null; }
 
 		public static string[] devices => datoteka == null ? new string[0] : new[] { "Microphone" };
 
-		public static void GetDeviceCaps(string deviceName, out int minFreq, out int maxFreq) { minFreq = maxFreq = frekvenca; }
+		public static void GetDeviceCaps(string deviceName, out int minFreq, out int maxFreq) { minFreq = maxFreq = slisi?.frequency ?? 0; }
 
+		/// <summary>A clip of lengthSec seconds named "Microphone"; what is heard fills it as recording goes on.</summary>
 		public static AudioClip Start(string deviceName, bool loop, int lengthSec, int frequency)
 		{
 			if (datoteka == null) return null;
-			snema = true;
-			return AudioClip.FromWav(datoteka, "Microphone");
+			if (frequency <= 0) frequency = slisi.frequency;
+			posnetek = AudioClip.Polna("Microphone", new float[lengthSec * frequency], frequency);
+			zacetek = Time.time;
+			vKrogu = loop;
+			return posnetek;
 		}
 
-		public static bool IsRecording(string deviceName) => snema;
+		public static bool IsRecording(string deviceName) => posnetek != null;
 
-		public static void End(string deviceName) { snema = false; }
+		/// <summary>Ends recording: the clip holds what was heard since Start (a looped one wraps).</summary>
+		public static void End(string deviceName)
+		{
+			if (posnetek == null) return;
+			var s = posnetek.samples;
+			long n = (long)((Time.time - zacetek) * posnetek.frequency);
+			if (!vKrogu) n = Math.Min(n, s.Length);
+			double korak = (double)slisi.frequency / posnetek.frequency;
+			for (long i = 0; i < n && s.Length > 0; i++)
+				s[i % s.Length] = AudioClip.Med(j => j < slisi.samples.Length ? slisi.samples[j] : 0, i * korak);
+			posnetek = null;
+		}
 	}
 }
