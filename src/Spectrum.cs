@@ -44,10 +44,9 @@ public class Spectrum : MonoBehaviour {
             {
                 maxFreq = 44100;
             }
-            // aSource is assigned only in this branch, and check reads it.
-            goAudioSource = GetComponent<AudioSource>();
-            aSource = goAudioSource; 
         }
+        goAudioSource = GetComponent<AudioSource>();
+        aSource = goAudioSource; 
 
         // A power of two has a single set bit, so n & (n - 1) is zero. For example, 8192 passes
         // and 8000 fails.

@@ -100,4 +100,12 @@ public class SoundTests
 		Assert.Contains("Error: freqData length 8000 is not a power of 2!!!", izpis);
 		Assert.Null(globalne.kam0Mov.GetComponent<Spectrum>().g);
 	}
+
+	[Fact]
+	public void SpectrumWithoutMicrophoneWarnsAndStillDrawsWhatPlays()
+	{
+		var izpis = Igra.Brez("Spectrum", "sound", Ton(1000), "wait", "0.45");
+		Assert.Contains("Warning: Microphone not connected!", izpis);
+		Assert.True(globalne.kam0Mov.GetComponent<Spectrum>().g[24].transform.position.y > 10);
+	}
 }
