@@ -92,7 +92,6 @@ namespace UnityEngine
 			if (!vsi.Contains(this)) vsi.Add(this);
 		}
 
-		public void Stop() { isPlaying = false; }
 
 		internal static void AdvanceAll(float dt)
 		{

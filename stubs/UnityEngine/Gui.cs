@@ -121,7 +121,7 @@ namespace UnityEngine
 		public static void Box(Rect position, string text) { Risi("box", text, position); }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32 }
+	public enum KeyCode { None = 0, Escape = 27 }
 	public enum TouchPhase { Began = 0, Moved = 1, Stationary = 2, Ended = 3, Canceled = 4 }
 
 	public struct Touch

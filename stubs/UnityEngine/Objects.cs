@@ -28,7 +28,6 @@ namespace UnityEngine
 	{
 		readonly Dictionary<string, Color> barve = new Dictionary<string, Color>();
 		public void SetColor(string name, Color value) { barve[name] = value; }
-		public Color GetColor(string name) => barve.TryGetValue(name, out var c) ? c : default;
 	}
 
 	public enum PrimitiveType { Sphere = 0, Capsule = 1, Cylinder = 2, Cube = 3, Plane = 4, Quad = 5 }
@@ -44,7 +43,6 @@ namespace UnityEngine
 		public bool activeInHierarchy => activeSelf && !destroyed;
 		public Transform transform { get; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
