@@ -96,7 +96,7 @@ public class CalvCyPhases : MonoBehaviour {
 			actCamNo = actCamNo + 1;
 			if (actCamNo>kmrNo+1)
 			{
-				actCamNo = 0; // če dosežeš zadnji indeks loopa se vrneš nazaj
+				actCamNo = 1; // če dosežeš zadnji indeks loopa se vrneš nazaj na kamero 1
 			}
 
 			IzbiraEncima();

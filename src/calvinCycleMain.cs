@@ -481,7 +481,7 @@ public class calvinCycleMain : MonoBehaviour
                 actCamNo++;
                 if ((actCamNo > kmrNo+1))
                 {
-                    actCamNo = 0;
+                    actCamNo = 1;
                 }
                 IzbiraEncima();
             }

@@ -43,9 +43,10 @@ public static class globalne {
 	public static float ScreenYspMeja = 0;
 	public static float ScreenYzgMeja = 720;
 
-	// kamera in center
-	public static GameObject kam0Mov = GameObject.Find("kam0Mov");
-	public static GameObject centerTrenutni = GameObject.Find("cen0");
+	// kamera in center: ko ju ni več (nova scena), ju najdemo znova po imenu
+	static GameObject kam0MovScene, centerIzbrani;
+	public static GameObject kam0Mov { get { if (!kam0MovScene) kam0MovScene = GameObject.Find("kam0Mov"); return kam0MovScene; } }
+	public static GameObject centerTrenutni { get { if (!centerIzbrani) centerIzbrani = GameObject.Find("cen0"); return centerIzbrani; } set { centerIzbrani = value; } }
 	public static bool actCamPotuje = false;
 	public static int TrenKamStev = -1;
 	public static string kameraSidroIme = "";

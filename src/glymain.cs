@@ -326,7 +326,7 @@ public class glymain : MonoBehaviour {
 		if (!actCamPotuje && GUI.Button (new Rect (Screen.width-globalne.gumbPlayXfaktor*(globalne.stranicaGumba+globalne.robobGumbu), globalne.robNadGumbom, globalne.stranicaGumba, globalne.stranicaGumba), gumbPlay)){
 			actCamNo++;
 			if (actCamNo>kmrNo+1)//+1 zato da gre na glikolizo kamero
-				actCamNo=0;
+				actCamNo=1;
 			IzbiraEncima();
 		}//gumbForw
 		if (!actCamPotuje && GUI.Button (new Rect (Screen.width-(globalne.gumbDinoXfaktor+1)*(globalne.stranicaGumba+globalne.robobGumbu), globalne.robNadGumbom, globalne.stranicaGumba, globalne.stranicaGumba), gumbKRebs)){

@@ -261,7 +261,8 @@ public class pinchZoomCenterSelect : MonoBehaviour {
 		}
 		sijOkrog.enabled = false;
 		globalne.actCamPotuje = false;
-		pinchzoomRot = kam0Mov.transform.rotation;
+		kamPrejRot = kam0Mov.transform.rotation;
+		missimX = missimY = pinchzoomX = pinchzoomY = 0;
 		usmerjamProti = false;
 	}
 }					// skripts

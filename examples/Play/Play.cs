@@ -45,8 +45,7 @@ public static class Play
 		}
 	}
 
-	// globalne's starting values, as the first run found them; scene objects by name.
-	sealed record ImeObjekta(string ime);
+	// globalne's starting values, as the first run found them.
 	static Dictionary<FieldInfo, object> zacetne;
 
 	/// <summary>Each run is a new launch of the app: globalne starts from its starting values.</summary>
@@ -55,9 +54,9 @@ public static class Play
 		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(globalne).TypeHandle);
 		var polja = typeof(globalne).GetFields(BindingFlags.Public | BindingFlags.Static);
 		if (zacetne == null)
-			zacetne = polja.ToDictionary(f => f, f => f.GetValue(null) is GameObject g ? new ImeObjekta(g.name) : f.GetValue(null));
+			zacetne = polja.ToDictionary(f => f, f => f.GetValue(null));
 		else
-			foreach (var (f, v) in zacetne) f.SetValue(null, v is ImeObjekta i ? GameObject.Find(i.ime) : v);
+			foreach (var (f, v) in zacetne) f.SetValue(null, v);
 	}
 
 	static Type Skripta(string ime)

@@ -97,6 +97,7 @@ namespace UnityEngine
 			if (!isPlaying && queued.Count > 0) Play(queued.Dequeue().name);
 		}
 
-		public IEnumerator GetEnumerator() => States.ToList().GetEnumerator();
+		/// <summary>A placeholder lists only the clips asked for or played, as the art holds none of its own.</summary>
+		public IEnumerator GetEnumerator() => (gameObject.placeholder ? states : States).ToList().GetEnumerator();
 	}
 }

@@ -125,13 +125,12 @@ public class AnimSliderTests
 	[InlineData(0f)]
 	[InlineData(1f, "click", "gumbPlay")]
 	[InlineData(-1f, "click", "gumbBack")]
-	public void PausePlayBackSetTheSpeedOfEveryClip(float hitrost, params string[] gumb)
+	public void PausePlayBackSetTheSpeedOfTheSceneClip(float hitrost, params string[] gumb)
 	{
-		Igra.Brez(["atpPumpaMain,animSliderAutoPlay,AnimVsePausePlay0", "clip", "objektAnim0", "3", "wait", "1", "click", "gumbPause", "wait", "0.5", .. gumb]);
+		Igra.Brez(["atpPumpaMain,animSliderAutoPlay,AnimVsePausePlay0", "place", "objektAnim0", "0", "0", "0", "clip", "objektAnim0", "3", "wait", "1", "click", "gumbPause", "wait", "0.5", .. gumb]);
 		var k = Klip("objektAnim0");
 		Assert.Equal(hitrost, k.speed);
 		Assert.InRange(k.time, 0.95f, 1.05f);
-		Assert.Equal(hitrost, Klip("objektAnim0Englg").speed);
 	}
 
 	[Fact]

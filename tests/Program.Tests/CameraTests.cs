@@ -39,6 +39,22 @@ public class CameraTests
 	}
 
 	[Fact]
+	public void PinchZoomCenterSelectDragAfterAPickTurnsAroundTheNewCentreFromWhereTheCameraIs()
+	{
+		var pot = new[] { "pinchZoomCenterSelect", "place", "cen0", "10", "0", "5", "place", "kam0Mov", "50", "0", "-25",
+			"place", "Sphere1", "20", "5", "20", "click", "ctr", "tap", "Sphere1", "wait", "1" };
+		var proti = Quaternion.LookRotation(new Vector3(-30, 5, 45));
+		Igra.Brez([.. pot, "drag", "0", "0", "1"]);
+		Blizu(new Vector3(50, 0, -25), Kam.position);
+		Assert.True(Quaternion.Angle(proti, Kam.rotation) < 0.1f);
+
+		// 100 px right is 22 degrees more yaw, at the same distance from Sphere1
+		Igra.Brez([.. pot, "drag", "100", "0", "10"]);
+		Assert.True(Quaternion.Angle(proti * Quaternion.Euler(0, 22, 0), Kam.rotation) < 0.1f);
+		Assert.Equal(new Vector3(-30, 5, 45).magnitude, (new Vector3(20, 5, 20) - Kam.position).magnitude, 2);
+	}
+
+	[Fact]
 	public void PinchZoomCenterSelectShowsAndHidesTheCommentAndThePicture()
 	{
 		var pokazano = Igra.Brez("pinchZoomCenterSelect", "click", "show\\ntext", "click", "show\\npicture");

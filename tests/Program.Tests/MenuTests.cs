@@ -50,6 +50,20 @@ public class MenuTests
 	}
 }
 
+/// <summary>What globalne hands on from one scene to the next.</summary>
+public class SceneLoadTests
+{
+	[Fact]
+	public void AfterAMenuLoadsAChapterGlobalneHoldsThatScenesCameraAndCentre()
+	{
+		Igra.Brez("startOko", "call", "gumbeyestr1Ukaz");
+		UnityEngine.Player.NewScene("eyestr1");
+		Assert.True(globalne.kam0Mov && globalne.centerTrenutni);
+		Assert.Same(UnityEngine.GameObject.Find("kam0Mov"), globalne.kam0Mov);
+		Assert.Same(UnityEngine.GameObject.Find("cen0"), globalne.centerTrenutni);
+	}
+}
+
 /// <summary>The start itself: the language switch, the empty scripts and what it refuses.</summary>
 public class StartTests
 {

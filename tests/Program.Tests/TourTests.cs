@@ -101,6 +101,29 @@ public class TourTests
 		Assert.Equal(-1, globalne.TrenKamStev);
 	}
 
+	/// <summary>After the wrap to view 0 each press goes on as on the first lap: view 1 in one glide from kam0, then view 2.</summary>
+	[Theory]
+	[InlineData("glymain", "gumbGLycolysis", 1, "gumbPlay", "Phosphohexose isomerase")]
+	[InlineData("calvinCycleMain", "gumbPlay", 17, "gumbPlay", "3-phosphoglycerate kinase")]
+	[InlineData("CalvCyPhases", "glyko", 1, "naprej", null)]
+	public void PressAfterTheWrapLandsOnView1ThenView2(string skripta, string ovij, int krat, string gumb, string pomoc)
+	{
+		var a = new System.Collections.Generic.List<string> { skripta, "place", "kam0", "0", "0", "-10", "place", "cen0", "10", "0", "0",
+			"place", "kam1", "10", "0", "0", "place", "cen1", "20", "0", "0", "place", "kam2", "0", "10", "-10", "place", "cen2", "0", "0", "0" };
+		for (int i = 0; i < krat; i++) a.AddRange(["click", ovij, "wait", "2.6"]);
+		a.AddRange(["click", gumb, "wait", "2.6"]);
+		Igra.Brez([.. a]);
+		Pristala(new Vector3(10, 0, 0), new Vector3(20, 0, 0));
+		if (pomoc != null)
+		{
+			Assert.Equal("cen1", globalne.centerTrenutni.name);
+			Assert.StartsWith(pomoc, globalne.helpVsebTren);
+		}
+		Igra.Brez([.. a, "click", gumb, "wait", "2.6"]);
+		Pristala(new Vector3(0, 10, -10), new Vector3(0, 0, 0));
+		if (pomoc != null) Assert.Equal("cen2", globalne.centerTrenutni.name);
+	}
+
 	[Fact]
 	public void CalvinPhasesNaprejLandsOnKam1()
 	{
