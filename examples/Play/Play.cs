@@ -136,6 +136,7 @@ public static class Play
 					vir.Play();
 					break;
 				}
+			case "show": foreach (var ime in Vzemi(q, a).Split(',')) Pokazi(ime); break;
 			default: throw new NapakaUkaza($"Unknown action {a}.");
 		}
 	}
@@ -259,6 +260,29 @@ public static class Play
 		var z = kam.WorldToScreenPoint(o.transform.position);
 		if (z.z <= 0) throw new NapakaUkaza($"{ime} is behind the camera kam0Mov.");
 		Pritisni(new Vector2(z.x, Screen.height - z.y));
+	}
+
+	/// <summary>show: a line for each scene object of that name, with what it has of what the screen shows.</summary>
+	static void Pokazi(string ime)
+	{
+		var objekti = Resources.FindObjectsOfTypeAll(typeof(GameObject)).Cast<GameObject>().Where(o => o.name == ime).ToList();
+		if (objekti.Count == 0) Player.Out.WriteLine($"show {ime}: not in the scene");
+		foreach (var o in objekti)
+		{
+			var t = o.transform;
+			var vrstica = $"show {ime}: active {o.activeSelf}, position {t.position}, rotation {t.eulerAngles}, scale {t.localScale}";
+			foreach (var c in o.GetComponents<Component>())
+				vrstica += c switch
+				{
+					Renderer r => $", renderer {r.enabled} material {r.material?.name ?? "-"}"
+						+ (r is SkinnedMeshRenderer m ? string.Concat(m.BlendShapeWeights.Select(u => $", blend shape {u.Key} = {u.Value:0.###}")) : ""),
+					Halo h => $", halo {h.enabled}",
+					ParticleSystem p => $", emission {p.emission.enabled}",
+					Animation an => string.Concat(an.Cast<AnimationState>().Select(k => $", clip \"{k.name}\" time {k.time:0.###} speed {k.speed:0.###} {(k.enabled ? "playing" : "stopped")}")),
+					_ => ""
+				};
+			Player.Out.WriteLine(vrstica);
+		}
 	}
 
 	static void Porocilo(TextWriter o)

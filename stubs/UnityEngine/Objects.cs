@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -94,6 +95,9 @@ namespace UnityEngine
 			return t == null ? null : GetComponent(t);
 		}
 
+		/// <summary>The components it has; asking gives a placeholder none.</summary>
+		public T[] GetComponents<T>() where T : Component => components.OfType<T>().ToArray();
+
 		internal IEnumerable<Component> Components => components;
 	}
 
@@ -169,6 +173,8 @@ namespace UnityEngine
 		readonly Dictionary<int, float> utezi = new Dictionary<int, float>();
 		public void SetBlendShapeWeight(int index, float value) { utezi[index] = value; }
 		public float GetBlendShapeWeight(int index) => utezi.TryGetValue(index, out var v) ? v : 0f;
+		/// <summary>The host's view: the weights that were set, by blend shape.</summary>
+		public IReadOnlyDictionary<int, float> BlendShapeWeights => utezi;
 	}
 
 	public sealed class ParticleSystem : Component
