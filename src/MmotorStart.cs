@@ -58,7 +58,7 @@ public class MmotorStart : MonoBehaviour
 		
 	
 		if (!globalne.platformIpad) {
-			helpVsebina +=
+			helpEngVsebina +=
 			"\n\nQUIT - diagonal cross button - immediately quits the project.";
 		}
 		

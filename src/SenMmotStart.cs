@@ -31,7 +31,7 @@ public class SenMmotStart : MonoBehaviour {
 
 		if (!globalne.platformIpad)
 		{
-			helpVsebina = helpVsebina + "\n\nQUIT - diagonal cross button - immediately quits the project.";
+			helpEngVsebina = helpEngVsebina + "\n\nQUIT - diagonal cross button - immediately quits the project.";
 		}
 		//help text global variable set for other scenes as well
 		globalne.helpVsebTren = helpVsebina;

@@ -46,7 +46,7 @@ public class mechanoreceptorsStart : MonoBehaviour {
             globalne.ZgornjiLevelIme = "mechanoreceptorsStart";
         }
         if (!(globalne.platformIpad)) {
-            helpVsebina = helpVsebina + "" +
+            helpEngVsebina = helpEngVsebina + "" +
         "\n\nQUIT - diagonal cross button - immediately quits the project.";
         }
         globalne.helpVsebTren = helpVsebina;

@@ -58,7 +58,7 @@ public class startCellTour : MonoBehaviour {
             else
                 globalne.ZgornjiLevelIme = "startCellTour";
 
-			if (!(globalne.platformIpad)) helpVsebina += "\n\nQUIT - diagonal cross button - immediately quits the project."; 
+			if (!(globalne.platformIpad)) helpEngVsebina += "\n\nQUIT - diagonal cross button - immediately quits the project."; 
                 globalne.helpVsebTren = helpVsebina;
 
             globalne.naslednjaScenaIme = "animCellII";

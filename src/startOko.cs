@@ -19,7 +19,7 @@ public class startOko : MonoBehaviour {
             globalne.ZgornjiLevelIme = "startOko";
         }
         if(!globalne.platformIpad)
-        { helpVsebina += "\n\nQUIT - diagonal cross button - immediately quits the project."; }
+        { helpEngVsebina += "\n\nQUIT - diagonal cross button - immediately quits the project."; }
         globalne.helpVsebTren = helpVsebina;
         globalne.naslednjaScenaIme = "eyestr1";
         helpVsebina = helpEngVsebina;

@@ -59,16 +59,16 @@ public class startUhoX : MonoBehaviour
       globalne.ZgornjiLevelIme = "startUhoX";
     }
 
-    // If both language flags are set, both quit lines are appended, Chinese first.
+    // Each quit line is appended to the body of its language.
     if (!globalne.platformIpad)
     {
       if (globalne.kitajscina)
       {
-        helpVsebina += quitExplChnTxt;
+        helpChnVsebina += quitExplChnTxt;
       }
       if (globalne.anglescina)
       {
-        helpVsebina += quitExplEngTxt;
+        helpEngVsebina += quitExplEngTxt;
       }
     }
 
@@ -81,8 +81,8 @@ public class startUhoX : MonoBehaviour
 
     // nastavitev za ponovni obisk te scene
     helpVsebina = helpEngVsebina;
-    // This second pass repeats the language choice without the quit line. The help text stored in
-    // globalne when Start ends is therefore the plain body.
+    // This second pass repeats the language choice, now with the quit line. The help text stored in
+    // globalne when Start ends is therefore the body of the language with its quit line.
     if (globalne.anglescina)
     {
       helpVsebina = helpEngVsebina;

@@ -44,7 +44,7 @@ public class startVirSamoAdenovirus : MonoBehaviour {
 
 		globalne.currentStartingItemMonitorString = "v startVirSamoAdenovirus";
 
-		helpVsebina = helpEngVsebina;
+		helpEngVsebina = helpVsebina;
 		if ( globalne.anglescina ) {
 			helpVsebina = helpEngVsebina;
 		}

@@ -44,7 +44,7 @@ public class startVirSamoBacteriophage : MonoBehaviour {
 
 		globalne.currentStartingItemMonitorString = "v startVirSamoBacteriophage";
 
-		helpVsebina = helpEngVsebina;
+		helpEngVsebina = helpVsebina;
 		if ( globalne.anglescina ) {
 			helpVsebina = helpEngVsebina;
 		}

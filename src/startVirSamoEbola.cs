@@ -44,7 +44,7 @@ public class startVirSamoEbola : MonoBehaviour {
 
 		globalne.currentStartingItemMonitorString = "v startVirSamoEbola";
 
-		helpVsebina = helpEngVsebina;
+		helpEngVsebina = helpVsebina;
 		if ( globalne.anglescina ) {
 			helpVsebina = helpEngVsebina;
 		}

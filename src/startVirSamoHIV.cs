@@ -44,7 +44,7 @@ public class startVirSamoHIV : MonoBehaviour {
 
 		globalne.currentStartingItemMonitorString = "v startVirSamoHIV";
 
-		helpVsebina = helpEngVsebina;
+		helpEngVsebina = helpVsebina;
 		if ( globalne.anglescina ) {
 			helpVsebina = helpEngVsebina;
 		}

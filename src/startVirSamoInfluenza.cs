@@ -44,7 +44,7 @@ public class startVirSamoInfluenza : MonoBehaviour {
 
 		globalne.currentStartingItemMonitorString = "v startVirSamoInfluenza";
 
-		helpVsebina = helpEngVsebina;
+		helpEngVsebina = helpVsebina;
 		if ( globalne.anglescina ) {
 			helpVsebina = helpEngVsebina;
 		}

@@ -44,7 +44,7 @@ public class startVirSamoMorbilivirus : MonoBehaviour {
 
 		globalne.currentStartingItemMonitorString = "v startVirSamoMorbilivirus";
 
-		helpVsebina = helpEngVsebina;
+		helpEngVsebina = helpVsebina;
 		if ( globalne.anglescina ) {
 			helpVsebina = helpEngVsebina;
 		}

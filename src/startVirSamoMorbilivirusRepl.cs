@@ -40,7 +40,7 @@ public class startVirSamoMorbilivirusRepl : MonoBehaviour {
 		globalne.naslednjaScenaIme = "startVirSamoMorbilivirusRepl";
 		globalne.currentStartingItemMonitorString = "v startVirSamoMorbilivirusRepl";
 
-		helpVsebina = helpEngVsebina;
+		helpEngVsebina = helpVsebina;
 		if (globalne.anglescina) {
 			helpVsebina = helpEngVsebina; 
 		} else if (globalne.kitajscina) {

@@ -40,7 +40,7 @@ public class startVirSamoStealthMorbGame : MonoBehaviour {
 		globalne.naslednjaScenaIme = "startVirSamoStealthMorbGame";
 		globalne.currentStartingItemMonitorString = "v startVirSamoStealthMorbGame";
 
-		helpVsebina = helpEngVsebina;
+		helpEngVsebina = helpVsebina;
 		if (globalne.anglescina) {
 			helpVsebina = helpEngVsebina; 
 		} else if (globalne.kitajscina) {

@@ -42,7 +42,7 @@ public class startVirSamoStealthMorbilivirus : MonoBehaviour {
 
 		print ("startVirSamoStealthMorbilivirus: globalne.ZgornjiLevelIme=" + globalne.ZgornjiLevelIme);
 
-		helpVsebina = helpEngVsebina;
+		helpEngVsebina = helpVsebina;
 		if (globalne.anglescina) {
 			helpVsebina = helpEngVsebina; 
 		} else if (globalne.kitajscina) {

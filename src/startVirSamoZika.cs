@@ -33,7 +33,7 @@ public class startVirSamoZika : MonoBehaviour {
 	// Use this for initialization
 	void Start() {
 
-		helpVsebina = helpEngVsebina;
+		helpEngVsebina = helpVsebina;
 		if (globalne.anglescina) {
 			helpVsebina = helpEngVsebina; 
 		} else if (globalne.kitajscina) {

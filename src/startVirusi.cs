@@ -45,7 +45,7 @@ public class startVirusi : MonoBehaviour {
 		globalne.naslednjaScenaIme = "HIVI";
 		globalne.currentStartingItemMonitorString = "v startVirusi";
 
-		helpVsebina = helpEngVsebina;
+		helpEngVsebina = helpVsebina;
 		if (globalne.anglescina) {
 			helpVsebina = helpEngVsebina; 
 		} else if (globalne.kitajscina) {

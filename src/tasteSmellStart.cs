@@ -32,7 +32,7 @@ public class tasteSmellStart : MonoBehaviour {
 
 		if (!globalne.platformIpad)
 		{
-			helpVsebina = helpVsebina + "\n\nQUIT - diagonal cross button - immediately quits the project.";
+			helpEngVsebina = helpEngVsebina + "\n\nQUIT - diagonal cross button - immediately quits the project.";
 		}
 		//nasledni nivo je glava prerez nos
 		globalne.naslednjaScenaIme = "glavaPrerezNosVotl";
