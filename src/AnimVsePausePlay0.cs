@@ -6,7 +6,7 @@ public class AnimVsePausePlay0 : MonoBehaviour {
 	public Texture gumbPause;
 	public Texture gumbBack;
 	AnimationState animacija0;
-	private float casUstavitve;
+	private System.Collections.Generic.Dictionary<AnimationState, float> casUstavitve = new System.Collections.Generic.Dictionary<AnimationState, float>();
 	
 	private bool animTece = true;
 	private float hitrost = 1f;
@@ -50,7 +50,7 @@ public class AnimVsePausePlay0 : MonoBehaviour {
 				{
                     foreach (AnimationState state in ((GameObject)objekt).GetComponent<Animation>())
                     {
-                        casUstavitve = state.time;
+                        casUstavitve[state] = state.time;
                         state.speed = 0f;
                     }
                 }
@@ -69,7 +69,7 @@ public class AnimVsePausePlay0 : MonoBehaviour {
                 {
                     foreach (AnimationState state in ((GameObject)objekt).GetComponent<Animation>())
                     {
-                        state.time = casUstavitve;
+                        if (casUstavitve.TryGetValue(state, out float cas)) state.time = cas;
                         state.speed = hitrost;
                     }
                 }

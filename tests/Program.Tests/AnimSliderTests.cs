@@ -134,6 +134,14 @@ public class AnimSliderTests
 	}
 
 	[Fact]
+	public void PauseThenPlayKeepsEachClipAtItsOwnTime()
+	{
+		Igra.Brez("animVrstniRedPostavi,AnimVsePausePlay0", "wait", "1", "click", "gumbPause", "wait", "0.5", "click", "gumbPlay");
+		Assert.InRange(Klip("VirusVstopiMem").time, 0.19f, 0.25f);
+		Assert.Equal(0f, Klip("VirusRepl").time);
+	}
+
+	[Fact]
 	public void SecondVirusClipStartsWhenTheFirstEnds()
 	{
 		Igra.Brez("animVrstniRedPostavi", "wait", "4.8");
