@@ -252,14 +252,14 @@ public class pinchZoomCenterSelect : MonoBehaviour {
 		kam0Mov.GetComponent<Camera> ().farClipPlane = 1000;
 		globalne.actCamPotuje = true;
 		usmerjamProti = true;
-		sijOkrog.enabled = true;
+		if (sijOkrog) sijOkrog.enabled = true;
 		while (t < 1f) {
 			print("transloop...");
 			t += Time.deltaTime * (Time.timeScale / transitionDuration);
 			kam0Mov.transform.rotation = Quaternion.Lerp(startingRot, targetRot, t);
 			yield return 0;
 		}
-		sijOkrog.enabled = false;
+		if (sijOkrog) sijOkrog.enabled = false;
 		globalne.actCamPotuje = false;
 		kamPrejRot = kam0Mov.transform.rotation;
 		missimX = missimY = pinchzoomX = pinchzoomY = 0;

@@ -104,6 +104,7 @@ public static class Play
 			case "scale": { var o = Objekt(Vzemi(q, a)); o.transform.localScale = new Vector3(Stevilo(q, a), Stevilo(q, a), Stevilo(q, a)); break; }
 			case "clip": Player.ClipLength(Vzemi(q, a), Stevilo(q, a)); break;
 			case "absent": Player.Absent(Vzemi(q, a)); break;
+			case "primitive": GameObject.CreatePrimitive(PrimitiveType.Sphere).name = Vzemi(q, a); break;
 			case "wait": Player.RunSeconds(Stevilo(q, a)); break;
 			case "click": Klik(Vzemi(q, a).Replace("\\n", "\n")); break;
 			case "call": Poklici(Vzemi(q, a), skripte); break;
