@@ -37,6 +37,7 @@ public class pinchZoom0prej : MonoBehaviour
 			touchAktiven=false; // info o napravi
 			misemulRot=true;
 		}
+		pinchzoomPrejRot = globalne.kam0Mov.transform.rotation; // izhodišče vrtenja
 	}  
 
 	void OnGUI ()
@@ -78,6 +79,7 @@ public class pinchZoom0prej : MonoBehaviour
 									Touch touchZero = Input.GetTouch (0);
 									Touch touchOne = Input.GetTouch (1);
 									pinchzoomcurDist = (touchZero.position - touchOne.position).magnitude;
+									pinchzoomlastDist = ((touchZero.position - touchZero.deltaPosition) - (touchOne.position - touchOne.deltaPosition)).magnitude;
 									if (pinchzoomcurDist < pinchzoomlastDist)
 									{
 										globalne.pinchzoomDist = globalne.pinchzoomDist + ((touchZero.deltaPosition - touchOne.deltaPosition).magnitude * pinchSpeed / 10);
@@ -100,6 +102,15 @@ public class pinchZoom0prej : MonoBehaviour
 								{
 									globalne.pinchzoomDist=pinchzoomMaxDist;
 								}
+								if (globalne.prviPinch == true)
+								{ // prvi premik po preletu kamere: vrti od tam, kjer je kamera
+									globalne.prviPinch = false;
+									pinchzoomPrejRot = globalne.kam0Mov.transform.rotation;
+									pinchzoomX = pinchzoomY = 0;
+								}
+								pinchzoomPotemRot = pinchzoomPrejRot * Quaternion.Euler(pinchzoomY, pinchzoomX, 0);
+								globalne.kam0Mov.transform.position = pinchzoomPotemRot * new Vector3(0, 0, -globalne.pinchzoomDist) + globalne.centerTrenutni.transform.position;
+								globalne.kam0Mov.transform.rotation = pinchzoomPotemRot;
 				
 								poPinchzoom=false;
 							}
@@ -180,11 +191,16 @@ public class pinchZoom0prej : MonoBehaviour
 								if (globalne.prviPinch == true)
 								{
 									globalne.prviPinch = false;
+									pinchzoomPrejRot = globalne.kam0Mov.transform.rotation;
+									missimX = missimY = pinchzoomX = pinchzoomY = 0;
 								}
 								else
 								{
 									print("ni prvipinch");
 								}
+								pinchzoomPotemRot = pinchzoomPrejRot * Quaternion.Euler(pinchzoomY, pinchzoomX, 0);
+								globalne.kam0Mov.transform.position = pinchzoomPotemRot * new Vector3(0, 0, -globalne.pinchzoomDist) + globalne.centerTrenutni.transform.position;
+								globalne.kam0Mov.transform.rotation = pinchzoomPotemRot;
 								print(globalne.kam0Mov.transform.rotation+"=globalne.kam0Mov.transform.rotation,Popp zzzzzzzzzzzzzz,globalne.kam0Mov.transform.position="+globalne.kam0Mov.transform.position);
 								poPinchzoom=false; // da se izvede samo enkrat
 							}

@@ -39,6 +39,16 @@ public class CameraTests
 	}
 
 	[Fact]
+	public void PinchZoomCenterSelectCentrePickOfAnObjectWithoutAHaloTurnsAndFreesTheCamera()
+	{
+		Igra.Brez("pinchZoomCenterSelect", "place", "cen0", "0", "0", "0", "place", "kam0Mov", "0", "0", "-50",
+			"primitive", "Krogla", "place", "Krogla", "10", "0", "0", "click", "ctr", "tap", "Krogla", "wait", "1");
+		Assert.Equal("Krogla", globalne.centerTrenutni.name);
+		Assert.False(globalne.actCamPotuje);
+		Assert.True(Quaternion.Angle(Quaternion.LookRotation(new Vector3(10, 0, 50)), Kam.rotation) < 0.1f);
+	}
+
+	[Fact]
 	public void PinchZoomCenterSelectDragAfterAPickTurnsAroundTheNewCentreFromWhereTheCameraIs()
 	{
 		var pot = new[] { "pinchZoomCenterSelect", "place", "cen0", "10", "0", "5", "place", "kam0Mov", "50", "0", "-25",
@@ -102,11 +112,22 @@ public class CameraTests
 	}
 
 	[Fact]
+	public void PinchZoom0prejDragTurnsAroundTheCentreAtTheSameDistance()
+	{
+		// 100 px right is 22 degrees more yaw, as in pinchZoomCenterSelect.
+		Igra.Brez("pinchZoom0prej", "place", "cen0", "0", "0", "0", "place", "kam0Mov", "0", "0", "-50", "drag", "100", "0", "10");
+		Assert.Equal(22f, Kam.rotation.eulerAngles.y, 1);
+		Assert.Equal(50f, Kam.position.magnitude, 2);
+		Blizu(new Vector3(0, 0, 0), Kam.position + Kam.forward * 50);
+	}
+
+	[Fact]
 	public void PinchZoom0prejOnATabletPinchesAndEscapeQuits()
 	{
-		// Apart by 100 px in 10 frames: the last frame's fingers move 10 px apart, 5 closer.
-		Igra.Brez("pinchZoom0prej", "set", "platformIpad", "true", "place", "kam0Mov", "0", "0", "-50", "pinch", "100", "10");
-		Assert.Equal(45f, globalne.pinchzoomDist, 2);
+		// Apart by 100 px in 10 frames: each frame's fingers move 10 px apart, 5 closer.
+		Igra.Brez("pinchZoom0prej", "set", "platformIpad", "true", "place", "kam0Mov", "0", "0", "-80", "pinch", "100", "10");
+		Assert.Equal(30f, globalne.pinchzoomDist, 2);
+		Blizu(new Vector3(0, 0, -30), Kam.position);
 		var izpis = Igra.Brez("pinchZoom0prej", "set", "platformIpad", "true", "key", "Escape", "wait", "1");
 		Assert.Contains("Application.Quit", izpis);
 		Assert.Contains("frames: 2,", izpis);
