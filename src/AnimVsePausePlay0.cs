@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class AnimVsePausePlay0 : MonoBehaviour {
 
@@ -6,7 +7,7 @@ public class AnimVsePausePlay0 : MonoBehaviour {
 	public Texture gumbPause;
 	public Texture gumbBack;
 	AnimationState animacija0;
-	private System.Collections.Generic.Dictionary<AnimationState, float> casUstavitve = new System.Collections.Generic.Dictionary<AnimationState, float>();
+	private Dictionary<AnimationState, float> casUstavitve = new Dictionary<AnimationState, float>();
 	
 	private bool animTece = true;
 	private float hitrost = 1f;
