@@ -102,6 +102,7 @@ public static class Play
 			case "set": Nastavi(Vzemi(q, a), Vzemi(q, a), skripte); break;
 			case "place": { var o = Objekt(Vzemi(q, a)); o.transform.position = new Vector3(Stevilo(q, a), Stevilo(q, a), Stevilo(q, a)); break; }
 			case "scale": { var o = Objekt(Vzemi(q, a)); o.transform.localScale = new Vector3(Stevilo(q, a), Stevilo(q, a), Stevilo(q, a)); break; }
+			case "child": Player.Child(Objekt(Vzemi(q, a)), Vzemi(q, a)); break;
 			case "clip": Player.ClipLength(Vzemi(q, a), Stevilo(q, a)); break;
 			case "absent": Player.Absent(Vzemi(q, a)); break;
 			case "wait": Player.RunSeconds(Stevilo(q, a)); break;

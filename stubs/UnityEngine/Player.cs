@@ -50,6 +50,15 @@ namespace UnityEngine
 		/// <summary>The scene has no object of that name.</summary>
 		public static void Absent(string name) { absent.Add(name); }
 
+		/// <summary>The art holds a new object of that name under the parent; names may repeat, as in a scene.</summary>
+		public static void Child(GameObject parent, string name)
+		{
+			var go = new GameObject(name) { placeholder = true, hasShape = true };
+			go.transform.parent = parent.transform;
+			parent.transform.children.Add(go.transform);
+			seen.Add(name);
+		}
+
 		/// <summary>The length of the clips on the scene object of that name.</summary>
 		public static void ClipLength(string objekt, float seconds) { clipLengths[objekt] = seconds; }
 
