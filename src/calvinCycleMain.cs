@@ -1059,7 +1059,7 @@ public class calvinCycleMain : MonoBehaviour
                         aot2.GetComponent<Renderer>().enabled = false;
                     }
                 }
-                foreach (Transform aot3 in aotr)
+                foreach (Transform aot3 in aot2)
                 {
                     if (aot3.GetComponent<Renderer>())
                     {

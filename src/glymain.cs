@@ -341,7 +341,7 @@ public class glymain : MonoBehaviour {
 			if (!globalne.kazemDino && !actCamPotuje && GUI.Button (new Rect (Screen.width-globalne.gumbDinoXfaktor*(globalne.stranicaGumba+globalne.robobGumbu), globalne.robNadGumbom, globalne.stranicaGumba, globalne.stranicaGumba), gumbDino)){
 				globalne.kazemDino=true;
 				//prikazemo dino napis
-				Transform memoObj = GameObject.Find("memo").transform;
+				Transform memoObj = GameObject.Find("memo") ? GameObject.Find("memo").transform : null;
 				//dodano zarad konca level-a
 				if (memoObj != null){
 					if ( memoObj.GetComponent<Renderer> ())
@@ -363,7 +363,7 @@ public class glymain : MonoBehaviour {
 			if (globalne.kazemDino && !actCamPotuje&& GUI.Button (new Rect (Screen.width-globalne.gumbDinoXfaktor*(globalne.stranicaGumba+globalne.robobGumbu), globalne.robNadGumbom, globalne.stranicaGumba, globalne.stranicaGumba), gumbDinoClose )){
 				globalne.kazemDino=false;
 				//skrijemo dino napis
-				Transform memoObj = GameObject.Find("memo").transform;
+				Transform memoObj = GameObject.Find("memo") ? GameObject.Find("memo").transform : null;
 				//dodano zarad konca level-a
 				if (memoObj != null){
 					if ( memoObj.GetComponent<Renderer> ())
@@ -748,8 +748,8 @@ public class glymain : MonoBehaviour {
 							}//child2
 						}//child2
 					}//if
-					foreach (Transform cl5 in cl2) {
-						if (cl4.GetComponent<Renderer> ()){
+					foreach (Transform cl5 in cl4) {
+						if (cl5.GetComponent<Renderer> ()){
 							foreach (Transform cl1 in child1) {
 								if (cl1.name.IndexOf(cl5.name) > -1&&cl5.name.IndexOf(cl1.name) > -1){
 									molekuleSkrij[asteviM]=cl5;
@@ -815,8 +815,8 @@ public class glymain : MonoBehaviour {
 							}//child2
 						}//child2
 					}//if
-					foreach (Transform cl4 in cl1) {
-						if (cl2.GetComponent<Renderer>()){
+					foreach (Transform cl4 in cl2) {
+						if (cl4.GetComponent<Renderer>()){
 							foreach (Transform cl3 in child3) {
 								if (cl3.name.IndexOf(cl4.name) > -1&&cl4.name.IndexOf(cl3.name) > -1){
 									molekuleTri[asteviT]=cl4;
@@ -1575,7 +1575,7 @@ public class glymain : MonoBehaviour {
 					if (cl2.name.IndexOf("pSphere") > -1)
 						cl2.GetComponent<Renderer> ().enabled = false;
 				}
-				foreach (Transform cl4 in cl1) {
+				foreach (Transform cl4 in cl2) {
 					if (cl4.GetComponent<Renderer> ()){
 						cl4.GetComponent<Renderer> ().enabled = false;
 						if (cl4.name.IndexOf("ase") > -1)

@@ -69,6 +69,32 @@ public class TourTests
 		Assert.False(Vidno("Glucose_6_phosphate_isomeraseC"));
 	}
 
+	/// <summary>Molecules three levels down in the reaction switch as those above: the one the last step
+	/// made (in hexokinaseV) shows until half way, the product (in the isomerase's V) from half way.</summary>
+	[Fact]
+	public void GlycolysisReactionSwitchesMoleculesThreeLevelsDown()
+	{
+		var pot = new[] { "glymain", "child", "hexokinaseV", "Glucose_6_phosphate",
+			"child", "Glucose_6_phosphate_isomeraseV", "fructose_6_phosphate",
+			"child", "Glucose_6_phosphate_isomeraseC", "skupina", "child", "skupina", "molekule",
+			"child", "molekule", "Glucose_6_phosphate", "child", "molekule", "fructose_6_phosphate",
+			"click", "gumbPlay", "wait", "3", "click", "gumbReakcija", "wait", "1" };
+		Igra.Brez(pot);
+		Assert.True(VidnoPod("Glucose_6_phosphate"));
+		Assert.False(VidnoPod("fructose_6_phosphate"));
+
+		Igra.Brez([.. pot, "wait", "2.5"]);
+		Assert.False(VidnoPod("Glucose_6_phosphate"));
+		Assert.True(VidnoPod("fructose_6_phosphate"));
+	}
+
+	static bool VidnoPod(string molekula)
+	{
+		var t = GameObject.Find("molekule").transform;
+		foreach (Transform m in t) if (m.name == molekula) return m.GetComponent<Renderer>().enabled;
+		return false;
+	}
+
 	[Fact]
 	public void CalvinCycleLandsOnKam1AndItsReactionStartsSlowThenGoesOn()
 	{
