@@ -41,7 +41,7 @@ namespace UnityEngine
 		/// <summary>Whether a ray can hit it: a sphere of radius 0.5 at its position.</summary>
 		internal bool hasShape;
 		public bool activeSelf { get; private set; } = true;
-		public bool activeInHierarchy => activeSelf && !destroyed && (ReferenceEquals(transform.parent, null) || transform.parent.gameObject.activeInHierarchy);
+		public bool activeInHierarchy => activeSelf && !destroyed;
 		public Transform transform { get; }
 
 		public GameObject(string name)
@@ -136,7 +136,6 @@ namespace UnityEngine
 		}
 
 		// Blank placeholders have no children; the art's objects may hold some (Player.Child).
-		internal Transform parent;
 		internal readonly List<Transform> children = new List<Transform>();
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 	}

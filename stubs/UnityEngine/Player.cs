@@ -54,7 +54,6 @@ namespace UnityEngine
 		public static void Child(GameObject parent, string name)
 		{
 			var go = new GameObject(name) { placeholder = true, hasShape = true };
-			go.transform.parent = parent.transform;
 			parent.transform.children.Add(go.transform);
 			seen.Add(name);
 		}
