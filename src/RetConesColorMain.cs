@@ -103,6 +103,7 @@ public class RetConesColorMain : MonoBehaviour {
       Debug.Log("fotonbB not found");
     }
 
+    fotanimdol = GameObject.Find(globalne.aslObjektIme).GetComponent<Animation>()[globalne.aslAnim0ime].length;
     InvokeRepeating("skrijFotonbB", 2.0f, fotanimdol);
     InvokeRepeating("pokaziFotonbB", 3.4f, fotanimdol);
 

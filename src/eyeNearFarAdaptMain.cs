@@ -211,10 +211,10 @@ public class eyeNearFarAdaptMain : MonoBehaviour
 
 
     /// <summary>
-    /// Tolerance on the eyeball-length slider when Update matches it against its table; 10 slider
-    /// units.
+    /// Tolerance on the eyeball-length slider when Update matches it against its table; 4.7 slider
+    /// units, under half the closest spacing of the table, so no slider value is near two pairs.
     /// </summary>
-    float lim1 = 10f;
+    float lim1 = 4.7f;
     /// <summary>
     /// Tolerance on projPosZ when Update matches it against its table; 0.01 scene units.
     /// </summary>
@@ -409,28 +409,37 @@ public class eyeNearFarAdaptMain : MonoBehaviour
 			}
 
 			// Zero and positive values weight shape 0 of retina, choroid and sclera with the value
-			// itself; at 40 each gets weight 40 on shape 0.
+			// itself; at 40 each gets weight 40 on shape 0, and the negative side's shapes go to 0.
 			if (morphSliderPos >= 0.0f) {morphSmer=0;
 				RetinaSmr.SetBlendShapeWeight(morphSmer, morphSliderPos );
 				ChoroidSmr.SetBlendShapeWeight(morphSmer, morphSliderPos );
 				ScleraSmr.SetBlendShapeWeight(morphSmer, morphSliderPos );
+				RetinaSmr.SetBlendShapeWeight(1, 0);
+				ChoroidSmr.SetBlendShapeWeight(2, 0);
+				ScleraSmr.SetBlendShapeWeight(1, 0);
 			}
 			// Negative values use the magnitude as weight on another shape: at -40 retina and
-			// sclera get 40 on shape 1, while the choroid gets 40 on shape 2 through morphSmer+1.
+			// sclera get 40 on shape 1, while the choroid gets 40 on shape 2 through morphSmer+1;
+			// shape 0 of each goes to 0.
 			if (morphSliderPos <  0.0f) {morphSmer=1;
 				RetinaSmr.SetBlendShapeWeight(morphSmer, -morphSliderPos );
 				ChoroidSmr.SetBlendShapeWeight(morphSmer+1, -morphSliderPos );
 				ScleraSmr.SetBlendShapeWeight(morphSmer, -morphSliderPos );
+				RetinaSmr.SetBlendShapeWeight(0, 0);
+				ChoroidSmr.SetBlendShapeWeight(0, 0);
+				ScleraSmr.SetBlendShapeWeight(0, 0);
 			}
 
 			// The spectacles mesh follows the same sign split: shape 0 for values from 0 up, shape
-			// 1 with the magnitude for negative values.
+			// 1 with the magnitude for negative values, the other shape at 0.
 			if (ocalaSliderPos >= 0.0f) {morphSmer=0;
 				ocalaSmr.SetBlendShapeWeight(morphSmer,  ocalaSliderPos);
+				ocalaSmr.SetBlendShapeWeight(1, 0);
 			}
 
 			if (ocalaSliderPos <  0.0f) {morphSmer=1;
 				ocalaSmr.SetBlendShapeWeight(morphSmer, -ocalaSliderPos );
+				ocalaSmr.SetBlendShapeWeight(0, 0);
 			}
 		}
 			// The play button is not drawn while a camera transition runs, so a new move cannot
@@ -523,8 +532,7 @@ public class eyeNearFarAdaptMain : MonoBehaviour
         else
         {
             // Turn-off rule: any pair whose slider value is within lim1 but whose Z is lim2 or
-            // more away disables emission. Since lim1 equals the table spacing, one slider value
-            // can be near two pairs, and one miss among them turns emission off.
+            // more away disables emission.
             if (Mathf.Abs(projPosZ - 0.045f) >=  lim2 && Mathf.Abs(morphSliderPos + 100f) < lim1) emdl.enabled = false;
             if (Mathf.Abs(projPosZ - 0.0217f) >= lim2 && Mathf.Abs(morphSliderPos + 90.6f) < lim1) emdl.enabled = false;
             if (Mathf.Abs(projPosZ - 0.0072f) >= lim2 && Mathf.Abs(morphSliderPos + 80.5f) < lim1) emdl.enabled = false;

@@ -61,7 +61,7 @@ The eye lens and the ciliary body divide the eye into two compartments. The firs
     float transitionDuration = 2.5f;
     float kameraFarClipPlane = 1000f;
     bool LecaNearAdapt = true;
-    float lecaSliderPosKorak = 0.5f;
+    float lecaSliderPosKorak = 30f;
 
     void Start()
     {
@@ -140,9 +140,9 @@ The eye lens and the ciliary body divide the eye into two compartments. The firs
                 IzbiraKamereInCentra();
             }
         }
-        if (LecaNearAdapt)
+        if (LecaNearAdapt && Event.current.type == EventType.Repaint)
         {
-            lecaSliderPos += lecaSliderPosKorak;
+            lecaSliderPos += lecaSliderPosKorak * Time.deltaTime;
             if (lecaSliderPos > 100)
             {
                 lecaSliderPos = 100;
@@ -158,18 +158,16 @@ The eye lens and the ciliary body divide the eye into two compartments. The firs
             irisSmr.SetBlendShapeWeight(0, lecaSliderPos);
         }
 
-        if (kazemLegendo)
-        {
             if (actCamNo == 0)
             {
-                legRetinaGroupO.SetActive(true);
+                legRetinaGroupO.SetActive(kazemLegendo);
                 GameObject.Find("ChoroidVar").transform.GetComponent<Renderer>().enabled = true;
                 GameObject.Find("arterija").transform.GetComponent<Renderer>().enabled = true;
                 GameObject.Find("RetinaVar").transform.GetComponent<Renderer>().enabled = true;
                 GameObject.Find("ScleraVar").transform.GetComponent<Renderer>().enabled = true;
                 GameObject.Find("vena").transform.GetComponent<Renderer>().enabled = true;
 
-                legCorneaGroupO.SetActive(true);
+                legCorneaGroupO.SetActive(kazemLegendo);
                 GameObject.Find("cornea").transform.GetComponent<Renderer>().enabled = true;
                 GameObject.Find("IrisVar").transform.GetComponent<Renderer>().enabled = true;
                 GameObject.Find("lecaMorph").transform.GetComponent<Renderer>().enabled = true;
@@ -184,7 +182,7 @@ The eye lens and the ciliary body divide the eye into two compartments. The firs
                 GameObject.Find("ScleraVar").transform.GetComponent<Renderer>().enabled = false;
                 GameObject.Find("vena").transform.GetComponent<Renderer>().enabled = false;
 
-                legCorneaGroupO.SetActive(true);
+                legCorneaGroupO.SetActive(kazemLegendo);
                 GameObject.Find("cornea").transform.GetComponent<Renderer>().enabled = true;
                 GameObject.Find("IrisVar").transform.GetComponent<Renderer>().enabled = true;
                 GameObject.Find("lecaMorph").transform.GetComponent<Renderer>().enabled = true;
@@ -192,7 +190,7 @@ The eye lens and the ciliary body divide the eye into two compartments. The firs
             }
             if (actCamNo == 2 || actCamNo == 3)
             {
-                legRetinaGroupO.SetActive(true);
+                legRetinaGroupO.SetActive(kazemLegendo);
                 GameObject.Find("ChoroidVar").transform.GetComponent<Renderer>().enabled = true;
                 GameObject.Find("arterija").transform.GetComponent<Renderer>().enabled = true;
                 GameObject.Find("RetinaVar").transform.GetComponent<Renderer>().enabled = true;
@@ -205,6 +203,8 @@ The eye lens and the ciliary body divide the eye into two compartments. The firs
                 GameObject.Find("lecaMorph").transform.GetComponent<Renderer>().enabled = false;
                 GameObject.Find("suspLigamentVar").transform.GetComponent<Renderer>().enabled = false;
             }
+        if (kazemLegendo)
+        {
             if (GUI.Button(new Rect(Screen.width - globalne.gumbInfoXfaktor * (globalne.stranicaGumba + globalne.robobGumbu), globalne.robNadGumbom,
                                         globalne.stranicaGumba, globalne.stranicaGumba), gumbInfoClose))
             {

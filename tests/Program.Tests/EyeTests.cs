@@ -98,6 +98,9 @@ public class EyeTests
 		Assert.True(Oddaja("sinapsa1Loc") && Oddaja("sinapsa2Loc") && Oddaja("sinapsa3Loc"));
 		Igra.Brez("RetConesColorMain", "wait", "4");
 		Assert.True(Vidno("fotonbB"));
+		// It blinks again each length of the scene's animation.
+		Igra.Brez("RetConesColorMain", "clip", "objektAnim0", "5", "wait", "7.5");
+		Assert.False(Vidno("fotonbB"));
 	}
 
 	[Fact]
@@ -105,15 +108,18 @@ public class EyeTests
 	{
 		Igra.Brez("eyestr1Main", "wait", "1");
 		foreach (var del in new[] { "lecaMorph", "suspLigamentVar", "IrisVar" }) Assert.Equal(30f, Utez(del, 0), 0.001);
-		// 60 passes up to 100 at pass 200, then down: pass 243 gives 100 - 0.5 * 42.
+		// 30 a second up to 100 at frame 200, then down: frame 242 gives 100 - 0.5 * 41.
 		Igra.Brez("eyestr1Main", "click", "gumbPlay", "wait", "4");
-		Assert.Equal(79f, Utez("lecaMorph", 0), 0.001);
+		Assert.Equal(79.5f, Utez("lecaMorph", 0), 0.001);
 		Assert.Null(GameObject.Find("legRetinaGroup"));
 		Assert.False(Vidno("ChoroidVar"));
 		Assert.NotNull(GameObject.Find("legCorneaGroup"));
 		Assert.True(Vidno("cornea"));
 		Igra.Brez("eyestr1Main", "click", "gumbInfoClose");
 		Assert.Null(GameObject.Find("legRetinaGroup"));
+		Assert.Null(GameObject.Find("legCorneaGroup"));
+		Igra.Brez("eyestr1Main", "click", "gumbInfoClose", "click", "gumbPlay", "wait", "3");
+		Assert.False(Vidno("ChoroidVar"));
 		Assert.Null(GameObject.Find("legCorneaGroup"));
 	}
 
@@ -150,6 +156,8 @@ public class EyeTests
 		Assert.Equal(60.56f, Utez("RetinaVar", 1), 0.001);
 		Assert.Equal(60.56f, Utez("ChoroidVar", 2), 0.001);
 		Assert.Equal(60.56f, Utez("ScleraVar", 1), 0.001);
+		Igra.Brez(ocala.Concat(new[] { "slide", "2", "40", "slide", "1", "50", "wait", "0.1" }).ToArray());
+		Assert.Equal(0f, Utez("RetinaVar", 1) + Utez("ChoroidVar", 2) + Utez("ScleraVar", 1) + Utez("ocala0", 1), 0.001);
 		izpis = Igra.Brez(ocala.Concat(new[] { "click", "gumbKontLecaJA", "wait", "0.1" }).ToArray());
 		Assert.Equal(2, Drsniki(izpis));
 		Assert.Contains("button \"gumbKontLecaNE\"", izpis);
