@@ -101,6 +101,7 @@ public class Spectrum : MonoBehaviour {
         int i = 0;
         int j = 0;
         int k = 2;
+        band[0] = 0f;
 
         for (int n = 0; n < freqData.Length; n++)
         {
@@ -137,9 +138,9 @@ public class Spectrum : MonoBehaviour {
                 }
 
                 float valueRight;
-                // With 8192 samples, i reaches 13. This guard keeps band[i + 1] inside the 14
-                // entries.
-                if (i < 13)
+                // With 8192 samples, i reaches 13, the last of band's 14 entries. This guard keeps
+                // band[i + 1] inside band.
+                if (i < band.Length - 1)
                 {
                     valueRight = 0.5f * (band[(i + 1)] * 32 * 10 + band[(i)] * 32 * 10);
 

@@ -147,7 +147,7 @@ public class kanali : MonoBehaviour {
 		}
 
 		if(kazemLegendo) {                                                                           // če kažem legendo
-			if(actCamPotuje == false) {                                                              // če se ne premika kamera in
+			if(globalne.actCamPotuje == false) {                                                     // če se ne premika kamera in
 				if(Event.current.isMouse) {                                                          // če je dogodek miška in
 					if(Physics.Raycast(screenClickRay, out hit)) {									 // če žarek zadene kolajder objekta
 						objectHit = hit.transform;                                                   // objekt, ki je bil zadet

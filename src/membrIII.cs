@@ -31,7 +31,7 @@ public class membrIII : MonoBehaviour
 
     private int obn = 0;
 
-    private int steviloObjektovPolza = 8;
+    private int steviloObjektovPolza = 6;
 
     // 2FingerZoom
     private Touch pinchzoomTouch;

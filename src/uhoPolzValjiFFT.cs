@@ -228,7 +228,7 @@ public class uhoPolzValjiFFT : MonoBehaviour {
 
 
 		mojSin1Klip = AudioClip.Create("MySinoid", 44100, 1, 44100, true, OnAudioRead, OnAudioSetPosition);
-		sampleRate =  AudioSettings.outputSampleRate;
+		sampleRate =  mojSin1Klip.frequency;
 		GetComponent<AudioSource>().clip = mojSin1Klip;
 
 		pokaziPravoLegendo ();
@@ -240,7 +240,7 @@ public class uhoPolzValjiFFT : MonoBehaviour {
 		if (kotZaSinus > 360f)
 			kotZaSinus = 0f;
 
-		kost2rotZ = Mathf.Sin (kotZaSinus);
+		kost2rotZ = Mathf.Sin (kotZaSinus * Mathf.Deg2Rad);
 		stapesPos = new Vector3 (kost2rotZ * stapesAmplFaktor, 0f, 0f);
 
 		if (GetComponent<AudioSource> ().isPlaying == false) {
@@ -446,6 +446,7 @@ public class uhoPolzValjiFFT : MonoBehaviour {
 		if (GetComponent<AudioSource> ().clip.name == "Microphone") {
 			val = -50f;
 		}
+		band [0] = 0;
 		for (int i1 = 0; i1 < freqData.Length - 3; i1++)
 		{
 			float f = freqData [i1];

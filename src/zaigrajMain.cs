@@ -347,7 +347,7 @@ public class zaigrajMain : MonoBehaviour
 							break;
 						case 4:
 							globalne.centerTrenutni = cen5;
-							StartCoroutine(Transition(kam4, kam5));
+							StartCoroutine(Transition(kam3, kam5));
 							actCamNo++;
 
 							break;
@@ -415,6 +415,7 @@ public class zaigrajMain : MonoBehaviour
 				GameObject.Find("uhoMorf4polzMemTymp:Mesh").GetComponent<Renderer>().enabled = true;
 				GameObject.Find("uhoMorf4polzMemTect:Mesh").GetComponent<Renderer>().enabled = true;
 				GameObject.Find("uhoMorf4polzHaircells:Mesh").GetComponent<Renderer>().enabled = true;
+				GameObject.Find("ozivcenjePolza").GetComponent<Renderer>().enabled = true;
 			}
 
 			if(obn == 1)
@@ -424,6 +425,7 @@ public class zaigrajMain : MonoBehaviour
 				GameObject.Find("uhoMorf4polzMemTymp:Mesh").GetComponent<Renderer>().enabled = true;
 				GameObject.Find("uhoMorf4polzMemTect:Mesh").GetComponent<Renderer>().enabled = true;
 				GameObject.Find("uhoMorf4polzHaircells:Mesh").GetComponent<Renderer>().enabled = true;
+				GameObject.Find("ozivcenjePolza").GetComponent<Renderer>().enabled = true;
 			}
 
 			// actCamNo 2 also runs this block, after the obn 0 block. So at that camera index a
@@ -436,6 +438,7 @@ public class zaigrajMain : MonoBehaviour
 				GameObject.Find("uhoMorf4polzMemTymp:Mesh").GetComponent<Renderer>().enabled = true;
 				GameObject.Find("uhoMorf4polzMemTect:Mesh").GetComponent<Renderer>().enabled = true;
 				GameObject.Find("uhoMorf4polzHaircells:Mesh").GetComponent<Renderer>().enabled = true;
+				GameObject.Find("ozivcenjePolza").GetComponent<Renderer>().enabled = true;
 			}
 			
 			if(obn == 3)
@@ -445,6 +448,7 @@ public class zaigrajMain : MonoBehaviour
 				GameObject.Find("uhoMorf4polzMemTymp:Mesh").GetComponent<Renderer>().enabled = true;
 				GameObject.Find("uhoMorf4polzMemTect:Mesh").GetComponent<Renderer>().enabled = true;
 				GameObject.Find("uhoMorf4polzHaircells:Mesh").GetComponent<Renderer>().enabled = true;
+				GameObject.Find("ozivcenjePolza").GetComponent<Renderer>().enabled = true;
 			}
 			
 			if(obn == 4)
@@ -454,6 +458,7 @@ public class zaigrajMain : MonoBehaviour
 				GameObject.Find("uhoMorf4polzMemTymp:Mesh").GetComponent<Renderer>().enabled = true;
 				GameObject.Find("uhoMorf4polzMemTect:Mesh").GetComponent<Renderer>().enabled = false;
 				GameObject.Find("uhoMorf4polzHaircells:Mesh").GetComponent<Renderer>().enabled = true;
+				GameObject.Find("ozivcenjePolza").GetComponent<Renderer>().enabled = true;
 			}
 			
 			// At the top value only uhoMorf4polzMemTymp:Mesh stays visible, and ozivcenjePolza is

@@ -64,6 +64,19 @@ public class EarMembraneTests
 		Assert.True(exct.GetComponent<Renderer>().enabled);
 		Assert.False(Viden("exct41"));
 		Assert.Equal(1.5f + Mathf.Sin(40 * Time.fixedTime), exct.transform.localScale.y, 4);
+
+		Igra.Brez("zaigrajMain", "slide", "0", "5", "wait", "0.1", "slide", "0", "0", "wait", "0.1");
+		Assert.True(Viden("ozivcenjePolza"));
+	}
+
+	// The third glide lands at kamAnerve; the fourth starts from there, not from kamMaculae.
+	[Fact]
+	public void ZaigrajMainTourFliesOnFromWhereItLanded()
+	{
+		Igra.Brez("zaigrajMain", "place", "kamAnerve", "0", "10", "0", "place", "kamMaculae", "0", "-50", "0", "place", "kamKanali", "10", "10", "0",
+			"click", "gumbPlay", "wait", "3", "click", "gumbPlay", "wait", "3", "click", "gumbPlay", "wait", "3", "click", "gumbPlay", "wait", "1");
+		Assert.Equal(10f, globalne.kam0Mov.transform.position.y, 4);
+		Assert.True(globalne.kam0Mov.transform.position.x > 1);
 	}
 
 	[Theory]
@@ -92,6 +105,14 @@ public class EarMembraneTests
 	public void TapOnTheLabelDoesNothingWhileTheLegendIsClosed()
 	{
 		var izpis = Igra.Brez("membrI", "place", "legMemII", "0", "0", "5", "click", "gumbInfoClose", "tap", "legMemII");
+		Assert.DoesNotContain("Scene loaded", izpis);
+	}
+
+	[Fact]
+	public void KanaliTapOnTheLabelDoesNothingWhileTheCameraGlides()
+	{
+		var izpis = Igra.Brez("kanali", "place", "kam0", "-1", "0", "-10", "place", "camuMacSacc", "1", "0", "-10",
+			"place", "legMemIII", "0", "0", "-5", "click", "gumbPlay", "wait", "1", "tap", "legMemIII");
 		Assert.DoesNotContain("Scene loaded", izpis);
 	}
 

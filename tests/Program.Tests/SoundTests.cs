@@ -102,6 +102,14 @@ public class SoundTests
 	}
 
 	[Fact]
+	public void SpectrumWithSixtyFourSamplesDrawsWhatPlays()
+	{
+		Igra.Brez("Spectrum", "set", "Spectrum.numOfSamples", "64", "sound", Ton(1000), "wait", "0.45");
+		var g = globalne.kam0Mov.GetComponent<Spectrum>().g;
+		Assert.True(Enumerable.Range(0, 50).Max(j => g[j].transform.position.y) > 10);
+	}
+
+	[Fact]
 	public void SpectrumWithoutMicrophoneWarnsAndStillDrawsWhatPlays()
 	{
 		var izpis = Igra.Brez("Spectrum", "sound", Ton(1000), "wait", "0.45");
