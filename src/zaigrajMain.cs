@@ -365,7 +365,7 @@ public class zaigrajMain : MonoBehaviour
 			
 			if (kazemLegendo)
 			{
-					if (!actCamPotuje)
+					if (!globalne.actCamPotuje)
 					{
 							// Only mouse events raycast, so layout and repaint passes do not
 							// overwrite the selection.
