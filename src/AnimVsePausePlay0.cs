@@ -47,9 +47,9 @@ public class AnimVsePausePlay0 : MonoBehaviour {
 		foreach (GameObject objekt in Resources.FindObjectsOfTypeAll(typeof(GameObject))) {           
 			if (objekt.activeInHierarchy)
 			{
-				if (((GameObject)objekt).GetComponent<Animation>())
+				if (objekt.GetComponent<Animation>())
 				{
-                    foreach (AnimationState state in ((GameObject)objekt).GetComponent<Animation>())
+                    foreach (AnimationState state in objekt.GetComponent<Animation>())
                     {
                         casUstavitve[state] = state.time;
                         state.speed = 0f;
@@ -66,9 +66,9 @@ public class AnimVsePausePlay0 : MonoBehaviour {
         {
             if (objekt.activeInHierarchy)
             {
-                if (((GameObject)objekt).GetComponent<Animation>())
+                if (objekt.GetComponent<Animation>())
                 {
-                    foreach (AnimationState state in ((GameObject)objekt).GetComponent<Animation>())
+                    foreach (AnimationState state in objekt.GetComponent<Animation>())
                     {
                         if (casUstavitve.TryGetValue(state, out float cas)) state.time = cas;
                         state.speed = hitrost;

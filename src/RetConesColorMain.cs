@@ -284,17 +284,17 @@ public class RetConesColorMain : MonoBehaviour {
 
   private void pokaziPravoLegendo() {
     if (globalne.anglescina) {
-      if ((bool)objektAnim0EnglgO) {
+      if (objektAnim0EnglgO) {
         objektAnim0EnglgO.SetActive(true);
       }
-      if ((bool)objektAnim0ChnlgO) {
+      if (objektAnim0ChnlgO) {
         objektAnim0ChnlgO.SetActive(false);
       }
     } else if (globalne.kitajscina) {
-      if ((bool)objektAnim0EnglgO) {
+      if (objektAnim0EnglgO) {
         objektAnim0EnglgO.SetActive(false);
       }
-      if ((bool)objektAnim0ChnlgO) {
+      if (objektAnim0ChnlgO) {
         objektAnim0ChnlgO.SetActive(true);
       }
     }

@@ -121,13 +121,13 @@ The eye lens and the ciliary body divide the eye into two compartments. The firs
         print(globalne.centerTrenutni+"actCam0="+actCamNo);
         lecaMorphObj = GameObject.Find("lecaMorph");
         if (lecaMorphObj == null) Debug.Log("Start(): lecaMorph  not found");
-        lecaSmr = (SkinnedMeshRenderer)lecaMorphObj.GetComponent<SkinnedMeshRenderer>();
+        lecaSmr = lecaMorphObj.GetComponent<SkinnedMeshRenderer>();
         suspLigamentVarObj = GameObject.Find("suspLigamentVar");
         if (suspLigamentVarObj == null) Debug.Log("Start(): suspLigamentVar  not found");
-        suspLigamentSmr = (SkinnedMeshRenderer)suspLigamentVarObj.GetComponent<SkinnedMeshRenderer>();
+        suspLigamentSmr = suspLigamentVarObj.GetComponent<SkinnedMeshRenderer>();
         irisMorphObj = GameObject.Find("IrisVar");
         if (irisMorphObj == null) Debug.Log("Start(): IrisVar  not found");
-        irisSmr = (SkinnedMeshRenderer)irisMorphObj.GetComponent<SkinnedMeshRenderer>();
+        irisSmr = irisMorphObj.GetComponent<SkinnedMeshRenderer>();
     }
 
     void OnGUI()
