@@ -24,8 +24,6 @@ public class Spectrum : MonoBehaviour {
 
     int minFreq, maxFreq;
 
-    AudioSource goAudioSource;
-
     // Use this for initialization
     void Start () {
         freqData = new float[numOfSamples];
@@ -45,8 +43,7 @@ public class Spectrum : MonoBehaviour {
                 maxFreq = 44100;
             }
         }
-        goAudioSource = GetComponent<AudioSource>();
-        aSource = goAudioSource; 
+        aSource = GetComponent<AudioSource>();
 
         // A power of two has a single set bit, so n & (n - 1) is zero. For example, 8192 passes
         // and 8000 fails.
