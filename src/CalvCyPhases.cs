@@ -116,9 +116,9 @@ public class CalvCyPhases : MonoBehaviour {
 	void TestAllAnims() // preizkusimo vse animacije na objektu animObj
     {
 
-		int deposit = animObj.GetComponent<Animation>().GetClipCount();
-		string[] nameLista = new string[deposit]; int i = 0;
-		print("animacija "+animObj.GetComponent<Animation>().name+" ima "+deposit+" klipov");
+		int animCount = animObj.GetComponent<Animation>().GetClipCount();
+		string[] nameLista = new string[animCount]; int i = 0;
+		print("animacija "+animObj.GetComponent<Animation>().name+" ima "+animCount+" klipov");
 		foreach (AnimationState state in animObj.GetComponent<Animation>())
 		{
 			nameLista[i++] = state.name;

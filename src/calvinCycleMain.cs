@@ -520,11 +520,11 @@ public class calvinCycleMain : MonoBehaviour
     {
         int animCnt = animObj.GetComponent<Animation>().GetClipCount();
         string[] animlistedNames = new string[animCnt];
-        int animnames = 0;
+        int i = 0;
         print("animacija " + animObj.GetComponent<Animation>().name + " ima " + animCnt + " klipov" );
         foreach (AnimationState state in animObj.GetComponent<Animation>())
         {
-            animlistedNames[animnames++] = state.name;
+            animlistedNames[i++] = state.name;
         }
         foreach (string animclipName in animlistedNames)
         {
@@ -982,13 +982,13 @@ public class calvinCycleMain : MonoBehaviour
         string aiName1 = encimImePrej + "V";
         string aiName2 = encimIme + "C";
         string aiName3 = encimIme + "V";
-        GameObject aico = GameObject.Find(aiName1);
-        if (aico == null)
+        GameObject aivo = GameObject.Find(aiName1);
+        if (aivo == null)
         {
             Debug.Log("an3Pozeni:animObj not found: "  + aiName1);
         }
-        GameObject aivo = GameObject.Find(aiName2);
-        if (aivo == null)
+        GameObject aico = GameObject.Find(aiName2);
+        if (aico == null)
         {
             Debug.Log("an3Pozeni:animObj not found: "  + aiName2);
         }
@@ -997,12 +997,12 @@ public class calvinCycleMain : MonoBehaviour
         {
             Debug.Log("an3Pozeni:animObj not found: "  + aiName3);
         }
-        an1 = aico.GetComponent<Animation>();
+        an1 = aivo.GetComponent<Animation>();
         if (an1 == null)
         {
             Debug.Log("an3Pozeni: animacija not found:" + aiName1);
         }
-        an2 = aivo.GetComponent<Animation>();
+        an2 = aico.GetComponent<Animation>();
         if (an2 == null)
         {
             Debug.Log("an3Pozeni: animacija not found:" + aiName2);
@@ -1012,12 +1012,12 @@ public class calvinCycleMain : MonoBehaviour
         {
             Debug.Log("an3Pozeni: animacija not found:" + aiName3);
         }
-        ans1 = aico.GetComponent<Animation>()[animDefIme];
+        ans1 = aivo.GetComponent<Animation>()[animDefIme];
         if (ans1 == null)
         {
             Debug.Log("an3Pozeni: AnimationState not found: "  + aiName1);
         }
-        ans2 = aivo.GetComponent<Animation>()[animDefIme];
+        ans2 = aico.GetComponent<Animation>()[animDefIme];
         if (ans2 == null)
         {
             Debug.Log("an3Pozeni: AnimationState not found: "  + aiName2);
