@@ -1512,8 +1512,8 @@ public class glymain : MonoBehaviour {
 	}//metoda an2 ->an1
 
 	void an3Pozeni (string encimIme, string encimImePrej, float p1,float p2, float hn, float hc, float hv){
-		Transform child1;
-		Transform child4;
+		Transform child2;
+		Transform child3;
 		string abi1 = encimImePrej+"V";
 		string abi2 = encimIme+"C";
 		string abi3 = encimIme+"V";
@@ -1556,10 +1556,10 @@ public class glymain : MonoBehaviour {
 		ans1.speed = hn;
 		ans2.speed = hc;
 		ans3.speed = hv;
-		child1= GameObject.Find(abi2).transform;
-		child4= GameObject.Find(abi3).transform;
+		child2= GameObject.Find(abi2).transform;
+		child3= GameObject.Find(abi3).transform;
 		//skrij vse
-		foreach (Transform cl1 in child1) {
+		foreach (Transform cl1 in child2) {
 			if (cl1.GetComponent<Renderer> ()){
 				cl1.GetComponent<Renderer> ().enabled = false;
 				if (cl1.name.IndexOf("ase") > -1)
@@ -1587,8 +1587,8 @@ public class glymain : MonoBehaviour {
 			}//child2
 		}
 		//child3
-		if (child4.GetComponent<Renderer> ())	child4.GetComponent<Renderer> ().enabled = true;
- 		foreach (Transform cl2 in child4) {
+		if (child3.GetComponent<Renderer> ())	child3.GetComponent<Renderer> ().enabled = true;
+ 		foreach (Transform cl2 in child3) {
 			if (cl2.GetComponent<Renderer> ())
 				cl2.GetComponent<Renderer> ().enabled = true;
 			foreach (Transform cl4 in cl2) {
