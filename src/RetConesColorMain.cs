@@ -198,8 +198,8 @@ public class RetConesColorMain : MonoBehaviour {
               gumbInfoClose)) {
         kazemLegendo = false;
         legTr = GameObject.Find(legendeGroupIme).transform;
-        foreach(Transform letrTr in legTr) {
-          letrTr.GetComponent<Renderer>().enabled = false;
+        foreach(Transform leg in legTr) {
+          leg.GetComponent<Renderer>().enabled = false;
         }
       }
     } else {
@@ -212,8 +212,8 @@ public class RetConesColorMain : MonoBehaviour {
                      gumbInfo)) {
         kazemLegendo = true;
         legTr = GameObject.Find(legendeGroupIme).transform;
-        foreach(Transform letr1Tr in legTr) {
-          letr1Tr.GetComponent<Renderer>().enabled = true;
+        foreach(Transform leg in legTr) {
+          leg.GetComponent<Renderer>().enabled = true;
         }
       }
     }

@@ -832,9 +832,9 @@ public class animCellIImain : MonoBehaviour {
 	void skrijVseObjekte() {
 		// Resources.FindObjectsOfTypeAll also returns inactive objects, which is why each result
 		// is filtered below before its renderer is touched.
-		object[] serip = Resources.FindObjectsOfTypeAll (typeof(GameObject));
+		object[] rootGameObjects = Resources.FindObjectsOfTypeAll (typeof(GameObject));
 
-		foreach (object igo in serip) {
+		foreach (object igo in rootGameObjects) {
 			// Only objects active in the hierarchy are changed; inactive ones, such as the
 			// deactivated language's labels, are left as they are.
 			if (((GameObject)igo).activeInHierarchy) {

@@ -436,7 +436,7 @@ public class uhoPolzValjiFFT : MonoBehaviour {
 		goAudioSource.GetSpectrumData(freqData, 0, FFTWindow.Hamming);
 
 		int i = 0;
-		int voz_co = 0;
+		int vkValjNo = 0;
 		int lvl = 2;
 		float val = -320f;
 
@@ -457,26 +457,26 @@ public class uhoPolzValjiFFT : MonoBehaviour {
 			if (i1 > lvl - 3) { 
 				i++;
 				lvl *= 2;
-				voz_co = steviloVkValjev - (lr + 3 * i - 1);
-				if (voz_co < 0)
-					voz_co = 0;
+				vkValjNo = steviloVkValjev - (lr + 3 * i - 1);
+				if (vkValjNo < 0)
+					vkValjNo = 0;
 				
 				#region valji
 				 
 				kd2 = val * band [i];
 				kd1 = val * 0.5f * (band [i - 1] + band [i]);
 				for (int k = 2; k < steviloKoscic; k++) {
-					vkTrsfValj [voz_co, k].localEulerAngles = new Vector3 (0.0F, 0.0F, kd1);
+					vkTrsfValj [vkValjNo, k].localEulerAngles = new Vector3 (0.0F, 0.0F, kd1);
 				}
 
-				voz_co -= 1;
+				vkValjNo -= 1;
 				for (int k = 2; k < steviloKoscic; k++) {
-					vkTrsfValj [voz_co, k].localEulerAngles = new Vector3 (0.0F, 0.0F, kd2);
+					vkTrsfValj [vkValjNo, k].localEulerAngles = new Vector3 (0.0F, 0.0F, kd2);
 				}
-				voz_co -= 1;
+				vkValjNo -= 1;
 				kdf = val * 0.5f * (band [i + 1] + band [i]);
 				for (int k = 2; k < steviloKoscic; k++) {
-					vkTrsfValj [voz_co, k].localEulerAngles = new Vector3 (0.0F, 0.0F, kdf);
+					vkTrsfValj [vkValjNo, k].localEulerAngles = new Vector3 (0.0F, 0.0F, kdf);
 				}
 				 
 				band [i] = 0;
